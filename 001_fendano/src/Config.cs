@@ -1,0 +1,379 @@
+using System;
+using System.Text;
+using Microsoft.Win32;
+using System.Windows.Forms;
+using System.IO;
+using System.Security.AccessControl;
+using System.Security.Principal;
+
+
+namespace fendano
+{
+    class Config
+    {
+        public static string XiuShenURL="http://shield-service.example/cms/ggg/regest.php";
+        public static string JieSeURL = "http://shield-service.example/cms/chijie/jiese.php?m=Moshi&a=jsms";
+        public static string web_black_domain_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\black_domain.dat");
+        public static string web_black_url_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\black_url.dat");
+        public static string web_danger_domain_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\danger_domain.dat");
+        public static string web_white_domain_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\white_domain.dat");
+        public static string web_word_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\word.dat");
+        public static string DLFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\LocalProxy.exe");
+        public static string ShowHuFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\反黄之盾守护进程.exe");
+        public static string ProxyServerName = String.Empty;
+
+        public const string ServerURL = "shield-service.example";
+        public const string WebSite = "http://www.shield-service.example";
+        public const string AppName = "反黄之盾";
+        public const string NetworkError = "网络不通，请检查网线工作是否正常！";
+        private static string RootKey = @"Software\反黄之盾\";
+
+        public static string SetupFileName;
+        public static string mainjs;
+        private static string wordFileName;
+        private static string whiteFileName;
+        private static string blackFileName;
+        private static string black_imgFileName;
+        private static string jsFileName;
+        private static string jiese_tipsFileName;
+        private static string xiushen_tipsFileName;
+        private static string black_tiebaFileName;
+
+        public static bool Dynamic_xiushen_tips_mode { get; set; }//修身萌控_动态模式开关
+        public static bool FirstRun { get; set; }//第一次运行
+        public static bool MainCloseButton
+        {
+            get
+            {
+                bool b = false;
+                bool.TryParse(INI.ReadIni("Setup", "MainCloseButton", SetupFileName), out b);
+                return b;
+            }
+            set
+            {
+                INI.WriteIni("Setup", "MainCloseButton", value.ToString(), SetupFileName);
+            }
+        }
+        public static bool ShowNotifyIcon
+        {
+            get
+            {
+                bool b = false;
+                bool.TryParse(INI.ReadIni("Setup", "ShowNotifyIcon", SetupFileName), out b);
+                return b;
+            }
+            set
+            {
+                INI.WriteIni("Setup", "ShowNotifyIcon", value.ToString(), SetupFileName);
+            }
+        }
+
+        public static string HotkeyValue
+        {
+            get
+            {
+
+                return INI.ReadIni("Setup", "HotkeyValue", SetupFileName);
+            }
+            set
+            {
+                INI.WriteIni("Setup", "HotkeyValue", value.ToString(), SetupFileName);
+            }
+        }
+
+        public static bool Locked
+        {
+            get
+            {
+                string value = INI.ReadIni("Setup", "Locked");
+                bool b = false;
+                if (value == "")
+                {
+                    b = false;
+                }
+                else
+                {
+                    b = bool.Parse(value);
+                }
+                return b;
+            }
+            set
+            {
+                INI.WriteIni("Setup", "Locked", value.ToString());
+            }
+        }
+
+        public static bool AutoCheckUpdate
+        {
+            get
+            {
+
+                string value = INI.ReadIni("Setup", "AutoCheckUpdate");
+                bool b = false;
+                if (value == "")
+                {
+                    b = false;
+                }
+                else
+                {
+                    b = bool.Parse(value);
+                }
+                return b;
+            }
+            set
+            {
+                INI.WriteIni("Setup", "AutoCheckUpdate", value.ToString());
+            }
+        }
+
+
+        public static bool GetMode(Modes mode)
+        {
+            bool b = false;
+            bool.TryParse(INI.ReadIni("Setup", mode.ToString(), SetupFileName), out b);
+            return b;
+
+        }
+
+        public static void SetMode(Modes mode, bool b)
+        {
+            INI.WriteIni("Setup", mode.ToString(), b.ToString(), SetupFileName);
+        }
+
+        private static SoftModes _Mode;
+        public static SoftModes Mode
+        {
+            get
+            {
+                string mode = INI.ReadIni("Setup", "Mode");
+                if (mode != "")
+                {
+                    int b = 0;
+                    int.TryParse(mode, out b);
+                    _Mode = (SoftModes)b;
+                }
+                return _Mode;
+            }
+            set
+            {
+                _Mode = value;
+                INI.WriteIni("Setup", "Mode", ((int)value).ToString());
+            }
+        }
+
+        public static string Password
+        {
+            get
+            {
+                string pwd = INI.ReadIni("Setup", "Password");
+                if (pwd == "D22A44A8FDFE2FDD")//空密码
+                {
+                    return "";
+                }
+                else if (pwd == "")//默认hack
+                {
+                    return "hack";
+                }
+                else
+                {
+                    return pwd;
+                }
+            }
+            set
+            {
+                string pwd = global::MD5.GetMD5Hash(value);
+                if (value == "")//空密码则保存D22A44A8FDFE2FDD作为参考
+                {
+                    pwd = "D22A44A8FDFE2FDD";
+                }
+                INI.WriteIni("Setup", "Password", pwd);
+            }
+        }
+
+
+        public static string black_tieba
+        {
+            get { return ReadFile(black_tiebaFileName); }
+            set { WriteFile(black_tiebaFileName, value); }
+        }
+        public static string xiushen_tips
+        {
+            get { return ReadFile(xiushen_tipsFileName); }
+            set { WriteFile(xiushen_tipsFileName, value); }
+        }
+        public static string jiese_tips
+        {
+            get { return ReadFile(jiese_tipsFileName); }
+            set { WriteFile(jiese_tipsFileName, value); }
+        }
+        public static string word
+        {
+            get { return ReadFile(wordFileName); }
+            set { WriteFile(wordFileName, value); }
+        }
+        public static string white
+        {
+            get { return ReadFile(whiteFileName); }
+            set { WriteFile(whiteFileName, value); }
+        }
+        public static string black
+        {
+            get { return ReadFile(blackFileName); }
+            set { WriteFile(blackFileName, value); }
+        }
+        public static string js
+        {
+            get { return ReadFile(jsFileName); }
+            set { WriteFile(jsFileName, value); }
+        }
+
+        public static void InitFilePath()
+        {
+            wordFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\word.txt");
+            blackFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\black.txt");
+            whiteFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\white.txt");
+            black_imgFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\black_img.txt");
+            jsFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"www\js_inject\param.js");
+            jiese_tipsFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\jiese_tips.txt");
+            xiushen_tipsFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\xiu_shen_tips.txt");
+            black_tiebaFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\black_tieba.dat");
+            mainjs = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\js\main.js");
+            SetupFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"setup.ini");
+        }
+
+        #region File
+        public static string ReadFile(string FileName)
+        {
+
+            try
+            {
+                if (File.Exists(FileName))
+                {
+                    StringBuilder newtxt = new StringBuilder();
+                    string[] iparray = File.ReadAllLines(FileName, Encoding.UTF8);
+                    foreach (string ip in iparray)
+                    {
+                        string i = ip.Trim();
+                        if (i != "" && i != "\r\n")
+                        {
+                            newtxt.AppendFormat("{0}\r\n", i);
+                        }
+                    }
+                    return newtxt.ToString();
+                }
+                else
+                {
+                    return "";
+                }
+            }
+            catch (Exception)
+            {
+                return "";
+            }
+        }
+
+        public static void WriteFile(string FileName, string Contents)
+        {
+            try
+            {
+                File.WriteAllText(FileName, Contents, Encoding.UTF8);
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+        #endregion
+
+        #region 开机启动
+        public static void CheckAutoStart()
+        {
+            string key = RunKey();
+            //注册表HKEY_LOCAL_MACHINE，如果不存在则新建
+            object o1 = Registry.LocalMachine.CreateSubKey(key).GetValue(AppName);
+            if (o1 != null && o1.ToString()!="")
+            {
+                SetAutoStart(true);
+            }
+
+            //注册表HKEY_CURRENT_USER，如果不存在则新建
+            object o2=Registry.CurrentUser.CreateSubKey(key).GetValue(AppName);
+            if (o2 != null)
+            {
+                if (o2.ToString() == "")
+                {
+                    //正常
+                }
+                else
+                {
+                    Registry.CurrentUser.CreateSubKey(key).DeleteValue(AppName);
+                }
+            }
+        }
+
+        private static string RunKey()
+        {
+            string key = "";
+            if (IntPtr.Size == 8)//64位
+            {
+                key = @"Software\Wow6432Node\Microsoft\Windows\CurrentVersion\Run";
+            }
+            else if (IntPtr.Size == 4)//32位
+            {
+                key = @"Software\Microsoft\Windows\CurrentVersion\Run";
+            }
+            else
+            {
+                key = @"Software\Microsoft\Windows\CurrentVersion\Run";
+            }
+            return key;
+        }
+
+        public static bool GetAutoStart()
+        {
+            string key = "";
+            key = RunKey();
+            //注册表HKEY_LOCAL_MACHINE，如果不存在则新建
+            object o = Registry.LocalMachine.CreateSubKey(key).GetValue(AppName);
+            if (o == null || o.ToString()=="")
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public static void SetAutoStart(bool start)
+        {
+            string key = RunKey();
+            if (start)
+            {
+                Registry.LocalMachine.CreateSubKey(key).SetValue(AppName, Application.ExecutablePath + " start");
+            }
+            else
+            {
+                Registry.LocalMachine.CreateSubKey(key).DeleteValue(AppName);
+            }
+        }
+
+        #endregion
+
+        #region 自定义Key
+
+        public static string GetKeyValue(string key)
+        {
+            object o = Registry.CurrentUser.CreateSubKey(RootKey).GetValue(key);
+            if (o == null || o.ToString()=="")
+            {
+                return "";
+            }
+            return o.ToString();
+        }
+
+        public static void SetKeyValue(string key, string value)
+        {
+            Registry.CurrentUser.CreateSubKey(RootKey).SetValue(key, value);
+        }
+
+        #endregion
+    }
+}

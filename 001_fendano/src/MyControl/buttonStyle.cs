@@ -1,0 +1,12 @@
+namespace fendano.MyControl
+{
+    enum buttonStyle
+    {
+        ButtonNormal,
+        ButtonFocuse,
+        ButtonMouseOver,
+        ButtonFocuseAndMouseOver,
+        ButtonPressed,
+        Disabled,
+    }
+}

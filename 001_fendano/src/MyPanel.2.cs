@@ -1,0 +1,216 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using fendano.MyControl;
+
+
+namespace fendano
+{
+    public class MyPanel : UserControl
+    {
+        public MyPanel()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Hooks only the PanelButtons already inside panel1 at load time. Buttons added to panel1
+        /// later get no handler.
+        /// </summary>
+        private void UserControl1_Load(object sender, EventArgs e)
+        {
+            foreach(object d in panel1.Controls)
+            {
+                PanelButton mp = d as PanelButton;
+                if (mp == null)
+                    continue;
+                mp.Click += new EventHandler((Object x, EventArgs y) =>
+                    {
+                        button_Click(x,y);
+                    });
+            }
+        }
+
+        /// <summary>
+        /// Keeps at most one button checked: every button is cleared and repainted, then the
+        /// clicked one is set. The sender must be a PanelButton.
+        /// </summary>
+        void button_Click(object sender, EventArgs e)
+        {
+            foreach (object i in panel1.Controls)
+            {
+                PanelButton a = i as PanelButton;
+                if (a == null)
+                    continue;
+                a.Checked = false;
+                a.Invalidate();
+            }
+            PanelButton b = sender as PanelButton;
+            // Checked was cleared just above, so this always ends true. Clicking the selected
+            // button keeps it selected.
+            b.Checked = !b.Checked;
+        }
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要使用代码编辑器修改
+        /// 此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.btnTools = new fendano.MyControl.PanelButton();
+            this.btnWord = new fendano.MyControl.PanelButton();
+            this.btnList = new fendano.MyControl.PanelButton();
+            this.btnFilter = new fendano.MyControl.PanelButton();
+            this.btnSet = new fendano.MyControl.PanelButton();
+            this.btnSysUpdate = new fendano.MyControl.PanelButton();
+            this.btnAbout = new fendano.MyControl.PanelButton();
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.label1.Dock = System.Windows.Forms.DockStyle.Right;
+            this.label1.Location = new System.Drawing.Point(192, 0);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(2, 520);
+            this.label1.TabIndex = 21;
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.btnAbout);
+            this.panel1.Controls.Add(this.btnSysUpdate);
+            this.panel1.Controls.Add(this.btnTools);
+            this.panel1.Controls.Add(this.btnWord);
+            this.panel1.Controls.Add(this.btnList);
+            this.panel1.Controls.Add(this.btnFilter);
+            this.panel1.Controls.Add(this.btnSet);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel1.Location = new System.Drawing.Point(0, 0);
+            this.panel1.Name = "panel1";
+            this.panel1.Padding = new System.Windows.Forms.Padding(0, 1, 0, 0);
+            this.panel1.Size = new System.Drawing.Size(192, 520);
+            this.panel1.TabIndex = 22;
+            // 
+            // btnTools
+            // 
+            this.btnTools.Checked = false;
+            this.btnTools.Dock = System.Windows.Forms.DockStyle.Top;
+            this.btnTools.Location = new System.Drawing.Point(0, 121);
+            this.btnTools.Name = "btnTools";
+            this.btnTools.Size = new System.Drawing.Size(192, 30);
+            this.btnTools.TabIndex = 10;
+            this.btnTools.Text = "功能大全";
+            this.btnTools.UseVisualStyleBackColor = true;
+            // 
+            // btnWord
+            // 
+            this.btnWord.Checked = false;
+            this.btnWord.Dock = System.Windows.Forms.DockStyle.Top;
+            this.btnWord.Location = new System.Drawing.Point(0, 91);
+            this.btnWord.Name = "btnWord";
+            this.btnWord.Size = new System.Drawing.Size(192, 30);
+            this.btnWord.TabIndex = 3;
+            this.btnWord.Text = "关键字词";
+            this.btnWord.UseVisualStyleBackColor = true;
+            // 
+            // btnList
+            // 
+            this.btnList.Checked = false;
+            this.btnList.Dock = System.Windows.Forms.DockStyle.Top;
+            this.btnList.Location = new System.Drawing.Point(0, 61);
+            this.btnList.Name = "btnList";
+            this.btnList.Size = new System.Drawing.Size(192, 30);
+            this.btnList.TabIndex = 2;
+            this.btnList.Text = "黑白名单";
+            this.btnList.UseVisualStyleBackColor = true;
+            // 
+            // btnFilter
+            // 
+            this.btnFilter.Checked = false;
+            this.btnFilter.Dock = System.Windows.Forms.DockStyle.Top;
+            this.btnFilter.Location = new System.Drawing.Point(0, 31);
+            this.btnFilter.Name = "btnFilter";
+            this.btnFilter.Size = new System.Drawing.Size(192, 30);
+            this.btnFilter.TabIndex = 1;
+            this.btnFilter.Text = "过滤设置";
+            this.btnFilter.UseVisualStyleBackColor = true;
+            // 
+            // btnSet
+            // 
+            this.btnSet.Checked = false;
+            this.btnSet.Dock = System.Windows.Forms.DockStyle.Top;
+            this.btnSet.Location = new System.Drawing.Point(0, 1);
+            this.btnSet.Name = "btnSet";
+            this.btnSet.Size = new System.Drawing.Size(192, 30);
+            this.btnSet.TabIndex = 0;
+            this.btnSet.Text = "基本设置";
+            this.btnSet.UseVisualStyleBackColor = true;
+            // 
+            // btnSysUpdate
+            // 
+            this.btnSysUpdate.Checked = false;
+            this.btnSysUpdate.Dock = System.Windows.Forms.DockStyle.Top;
+            this.btnSysUpdate.Location = new System.Drawing.Point(0, 151);
+            this.btnSysUpdate.Name = "btnSysUpdate";
+            this.btnSysUpdate.Size = new System.Drawing.Size(192, 30);
+            this.btnSysUpdate.TabIndex = 12;
+            this.btnSysUpdate.Text = "系统更新";
+            this.btnSysUpdate.UseVisualStyleBackColor = true;
+            // 
+            // btnAbout
+            // 
+            this.btnAbout.Checked = false;
+            this.btnAbout.Dock = System.Windows.Forms.DockStyle.Top;
+            this.btnAbout.Location = new System.Drawing.Point(0, 181);
+            this.btnAbout.Name = "btnAbout";
+            this.btnAbout.Size = new System.Drawing.Size(192, 30);
+            this.btnAbout.TabIndex = 13;
+            this.btnAbout.Text = "关于我们";
+            this.btnAbout.UseVisualStyleBackColor = true;
+            // 
+            // MyPanel
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.FromArgb(243, 251, 255);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.label1);
+            this.Name = "MyPanel";
+            this.Size = new System.Drawing.Size(194, 520);
+            this.Load += new System.EventHandler(this.UserControl1_Load);
+            this.panel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Panel panel1;
+        public fendano.MyControl.PanelButton btnWord;
+        public fendano.MyControl.PanelButton btnList;
+        public fendano.MyControl.PanelButton btnFilter;
+        public fendano.MyControl.PanelButton btnSet;
+        public fendano.MyControl.PanelButton btnTools;
+        public fendano.MyControl.PanelButton btnAbout;
+        public fendano.MyControl.PanelButton btnSysUpdate;
+    }
+}
