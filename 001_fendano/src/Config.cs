@@ -21,6 +21,12 @@ namespace fendano
         public static string DLFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\LocalProxy.exe");
         public static string ShowHuFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\反黄之盾守护进程.exe");
         public static string ProxyServerName = String.Empty;
+        public static string web_strict_word_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\strict_word.dat");
+        public static string web_white_word_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\white_word.dat");
+        public static string filterImage = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\filter_image.dat");
+        public static string DLConfigFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\LocalProxy.ini");
+        public static string ProxyPacFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"www\proxy.pac");
+        public static string TotalUrl = WebSite + "/total.html";
 
         public const string ServerURL = "shield-service.example";
         public const string WebSite = "http://www.shield-service.example";
@@ -41,6 +47,48 @@ namespace fendano
 
         public static bool Dynamic_xiushen_tips_mode { get; set; }//修身萌控_动态模式开关
         public static bool FirstRun { get; set; }//第一次运行
+        public static bool Dynamic_dizigui_tips_mode { get; set; }//弟子规提示_动态模式开关
+        public static bool KidsMode { get; set; }//家长模式
+        public static Microsoft.VisualBasic.VbStrConv MyLanguage { get; set; }//界面语言
+        /// <summary>
+        /// param.js, the data block ScriptInjector writes through Config.js.
+        /// </summary>
+        public static string JSFileName { get { return jsFileName; } }
+
+        #region 窗体巡警
+        public static bool PatrolOtherSwitch
+        {
+            get { return GetSetupBool("PatrolOtherSwitch"); }
+            set { SetSetupBool("PatrolOtherSwitch", value); }
+        }
+        public static bool PatrolAlert
+        {
+            get { return GetSetupBool("PatrolAlert"); }
+            set { SetSetupBool("PatrolAlert", value); }
+        }
+        public static bool PatrolBrowser
+        {
+            get { return GetSetupBool("PatrolBrowser"); }
+            set { SetSetupBool("PatrolBrowser", value); }
+        }
+        public static bool PatrolUseSysWord
+        {
+            get { return GetSetupBool("PatrolUseSysWord"); }
+            set { SetSetupBool("PatrolUseSysWord", value); }
+        }
+
+        private static bool GetSetupBool(string key)
+        {
+            bool b = false;
+            bool.TryParse(INI.ReadIni("Setup", key, SetupFileName), out b);
+            return b;
+        }
+
+        private static void SetSetupBool(string key, bool value)
+        {
+            INI.WriteIni("Setup", key, value.ToString(), SetupFileName);
+        }
+        #endregion
         public static bool MainCloseButton
         {
             get
@@ -355,6 +403,29 @@ namespace fendano
             }
         }
 
+        #endregion
+
+        #region 卸载
+        private static string UnInstallKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + AppName;
+
+        /// <summary>
+        /// Routes the system's uninstall entry through this program's "u" switch, so that
+        /// uninstalling passes the lock check. The original command is kept the first time.
+        /// </summary>
+        public static void ChangeUnInstall()
+        {
+            RegistryKey key = Registry.LocalMachine.OpenSubKey(UnInstallKey, true);
+            if (key == null)
+                return;
+            string command = "\"" + Application.ExecutablePath + "\" u";
+            object o = key.GetValue("UninstallString");
+            if (o != null && o.ToString() != command && GetKeyValue("UnInstall") == "")
+            {
+                SetKeyValue("UnInstall", o.ToString());
+            }
+            key.SetValue("UninstallString", command);
+            key.Close();
+        }
         #endregion
 
         #region 自定义Key

@@ -1,5 +1,3 @@
-using HttpServer;
-
 namespace fendano
 {
     public enum SoftModes
@@ -59,6 +57,16 @@ namespace fendano
         se_strict_mode = 11,
 
         Auto_xiushen_tips_mode = 12,
+
+        NoPicture = 13,
+
+        Only_White = 14,
+
+        WordStrictMode = 15,
+
+        SKCalendar = 16,
+
+        jiese_SKCalendar = 17,
     }
 
 

@@ -32,6 +32,7 @@ namespace fendano
             this.panel1 = new System.Windows.Forms.Panel();
             this.btnAbout = new fendano.MyControl.PanelButton();
             this.btnSysUpdate = new fendano.MyControl.PanelButton();
+            this.btnTools = new fendano.MyControl.PanelButton();
             this.btnWord = new fendano.MyControl.PanelButton();
             this.btnList = new fendano.MyControl.PanelButton();
             this.btnFilter = new fendano.MyControl.PanelButton();
@@ -52,6 +53,7 @@ namespace fendano
             // 
             this.panel1.Controls.Add(this.btnAbout);
             this.panel1.Controls.Add(this.btnSysUpdate);
+            this.panel1.Controls.Add(this.btnTools);
             this.panel1.Controls.Add(this.btnWord);
             this.panel1.Controls.Add(this.btnList);
             this.panel1.Controls.Add(this.btnFilter);
@@ -84,6 +86,17 @@ namespace fendano
             this.btnSysUpdate.TabIndex = 33;
             this.btnSysUpdate.Text = "系统更新";
             this.btnSysUpdate.UseVisualStyleBackColor = true;
+            // 
+            // btnTools
+            // 
+            this.btnTools.Checked = false;
+            this.btnTools.Dock = System.Windows.Forms.DockStyle.Top;
+            this.btnTools.Location = new System.Drawing.Point(0, 121);
+            this.btnTools.Name = "btnTools";
+            this.btnTools.Size = new System.Drawing.Size(192, 30);
+            this.btnTools.TabIndex = 34;
+            this.btnTools.Text = "功能大全";
+            this.btnTools.UseVisualStyleBackColor = true;
             // 
             // btnWord
             // 
@@ -150,6 +163,7 @@ namespace fendano
         private System.Windows.Forms.Panel panel1;
         public MyControl.PanelButton btnAbout;
         public MyControl.PanelButton btnSysUpdate;
+        public MyControl.PanelButton btnTools;
         public MyControl.PanelButton btnWord;
         public MyControl.PanelButton btnList;
         public MyControl.PanelButton btnFilter;

@@ -17,6 +17,7 @@ namespace fendano
         [STAThread]
         static void Main(string[] args)
         {
+            Config.InitFilePath();
             // These defaults are set before argument handling, so the switches below see kids mode
             // and simplified Chinese.
             Config.KidsMode = true; //默认开启家长模式
@@ -39,7 +40,7 @@ namespace fendano
                             }
                             else
                             {
-                                SetPanel.UnInstall();
+                                Tools.SetPanel.UnInstall();
                                 return;
                             }
                         case "start":

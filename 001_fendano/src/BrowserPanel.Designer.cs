@@ -1,0 +1,43 @@
+namespace fendano
+{
+    partial class BrowserPanel
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.webBrowser1 = new fendano.BrowserPanel.WebBrowserEx();
+            this.SuspendLayout();
+            // 
+            // webBrowser1
+            // 
+            this.webBrowser1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.webBrowser1.Location = new System.Drawing.Point(0, 0);
+            this.webBrowser1.MinimumSize = new System.Drawing.Size(20, 20);
+            this.webBrowser1.Name = "webBrowser1";
+            this.webBrowser1.Size = new System.Drawing.Size(898, 551);
+            this.webBrowser1.TabIndex = 0;
+            // 
+            // BrowserPanel
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.webBrowser1);
+            this.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.Name = "BrowserPanel";
+            this.Size = new System.Drawing.Size(898, 551);
+            this.ResumeLayout(false);
+        }
+
+        public fendano.BrowserPanel.WebBrowserEx webBrowser1;
+    }
+}
