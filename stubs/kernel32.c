@@ -1,37 +1,19 @@
 /* Stand-in for the two kernel32 calls of INI.cs (GetPrivateProfileString and
  * WritePrivateProfileString), built as libkernel32.so beside the program, where Mono finds it.
- * It reads and writes real "[section]" / "key=value" files. As on Windows, backslashes in a path
- * are folder separators and a file name matches whatever its case. */
+ * It reads and writes real "[section]" / "key=value" files; as on Windows, backslashes in a path
+ * are folder separators. */
 #include <ctype.h>
-#include <dirent.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
 
-/* Turns a Windows path into one this system opens: '\' becomes '/', and an existing file whose
- * name differs only in case is taken. */
+/* Turns a Windows path into one this system opens: a backslash becomes '/'. */
 static void resolve(const char *path, char *out, size_t size)
 {
     snprintf(out, size, "%s", path);
     for (char *p = out; *p; p++)
         if (*p == '\\') *p = '/';
-    FILE *f = fopen(out, "r");
-    if (f) { fclose(f); return; }
-    char *slash = strrchr(out, '/');
-    char dir[4096];
-    const char *name = slash ? slash + 1 : out;
-    snprintf(dir, sizeof dir, "%.*s", slash ? (int)(slash - out) : 1, slash ? out : ".");
-    DIR *d = opendir(dir);
-    if (!d) return;
-    struct dirent *e;
-    while ((e = readdir(d)) != NULL) {
-        if (strcasecmp(e->d_name, name) == 0) {
-            snprintf(out, size, "%s/%s", dir, e->d_name);
-            break;
-        }
-    }
-    closedir(d);
 }
 
 static char *trim(char *s)

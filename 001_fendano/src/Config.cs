@@ -286,7 +286,7 @@ namespace fendano
             xiushen_tipsFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\xiu_shen_tips.txt");
             black_tiebaFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\black_tieba.dat");
             mainjs = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\js\main.js");
-            SetupFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"setup.ini");
+            SetupFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Setup.ini");
         }
 
         #region File

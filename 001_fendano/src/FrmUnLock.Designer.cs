@@ -42,6 +42,7 @@ namespace fendano
             // 
             this.CheckBox1.Checked = true;
             this.CheckBox1.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.CheckBox1.BackColor = System.Drawing.Color.White;
             this.CheckBox1.Location = new System.Drawing.Point(100, 55);
             this.CheckBox1.Name = "CheckBox1";
             this.CheckBox1.Size = new System.Drawing.Size(190, 24);

@@ -33,9 +33,9 @@ namespace fendano
             // 
             this.picJieSe.Cursor = System.Windows.Forms.Cursors.Hand;
             this.picJieSe.Image = global::fendano.Properties.Resources._01a;
-            this.picJieSe.Location = new System.Drawing.Point(60, 150);
+            this.picJieSe.Location = new System.Drawing.Point(30, 150);
             this.picJieSe.Name = "picJieSe";
-            this.picJieSe.Size = new System.Drawing.Size(160, 160);
+            this.picJieSe.Size = new System.Drawing.Size(140, 140);
             this.picJieSe.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.picJieSe.TabIndex = 0;
             this.picJieSe.TabStop = false;
@@ -44,9 +44,9 @@ namespace fendano
             // 
             this.lblJieSe.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold);
             this.lblJieSe.ForeColor = System.Drawing.Color.FromArgb(35, 174, 57);
-            this.lblJieSe.Location = new System.Drawing.Point(60, 320);
+            this.lblJieSe.Location = new System.Drawing.Point(30, 300);
             this.lblJieSe.Name = "lblJieSe";
-            this.lblJieSe.Size = new System.Drawing.Size(160, 24);
+            this.lblJieSe.Size = new System.Drawing.Size(140, 24);
             this.lblJieSe.TabIndex = 1;
             this.lblJieSe.Text = "戒色模式";
             this.lblJieSe.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -55,9 +55,9 @@ namespace fendano
             // 
             this.picXiuShen.Cursor = System.Windows.Forms.Cursors.Hand;
             this.picXiuShen.Image = global::fendano.Properties.Resources.xla;
-            this.picXiuShen.Location = new System.Drawing.Point(260, 150);
+            this.picXiuShen.Location = new System.Drawing.Point(220, 150);
             this.picXiuShen.Name = "picXiuShen";
-            this.picXiuShen.Size = new System.Drawing.Size(160, 160);
+            this.picXiuShen.Size = new System.Drawing.Size(140, 140);
             this.picXiuShen.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.picXiuShen.TabIndex = 2;
             this.picXiuShen.TabStop = false;
@@ -66,9 +66,9 @@ namespace fendano
             // 
             this.lblXiuShen.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold);
             this.lblXiuShen.ForeColor = System.Drawing.Color.FromArgb(35, 174, 57);
-            this.lblXiuShen.Location = new System.Drawing.Point(260, 320);
+            this.lblXiuShen.Location = new System.Drawing.Point(220, 300);
             this.lblXiuShen.Name = "lblXiuShen";
-            this.lblXiuShen.Size = new System.Drawing.Size(160, 24);
+            this.lblXiuShen.Size = new System.Drawing.Size(140, 24);
             this.lblXiuShen.TabIndex = 3;
             this.lblXiuShen.Text = "修身模式";
             this.lblXiuShen.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -77,9 +77,9 @@ namespace fendano
             // 
             this.picSafe.Cursor = System.Windows.Forms.Cursors.Hand;
             this.picSafe.Image = global::fendano.Properties.Resources._02a;
-            this.picSafe.Location = new System.Drawing.Point(460, 150);
+            this.picSafe.Location = new System.Drawing.Point(410, 150);
             this.picSafe.Name = "picSafe";
-            this.picSafe.Size = new System.Drawing.Size(160, 160);
+            this.picSafe.Size = new System.Drawing.Size(140, 140);
             this.picSafe.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.picSafe.TabIndex = 4;
             this.picSafe.TabStop = false;
@@ -88,9 +88,9 @@ namespace fendano
             // 
             this.lblSafe.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold);
             this.lblSafe.ForeColor = System.Drawing.Color.FromArgb(35, 174, 57);
-            this.lblSafe.Location = new System.Drawing.Point(460, 320);
+            this.lblSafe.Location = new System.Drawing.Point(410, 300);
             this.lblSafe.Name = "lblSafe";
-            this.lblSafe.Size = new System.Drawing.Size(160, 24);
+            this.lblSafe.Size = new System.Drawing.Size(140, 24);
             this.lblSafe.TabIndex = 5;
             this.lblSafe.Text = "加密访问";
             this.lblSafe.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -99,9 +99,9 @@ namespace fendano
             // 
             this.picSet.Cursor = System.Windows.Forms.Cursors.Hand;
             this.picSet.Image = global::fendano.Properties.Resources._03a;
-            this.picSet.Location = new System.Drawing.Point(660, 150);
+            this.picSet.Location = new System.Drawing.Point(600, 150);
             this.picSet.Name = "picSet";
-            this.picSet.Size = new System.Drawing.Size(160, 160);
+            this.picSet.Size = new System.Drawing.Size(140, 140);
             this.picSet.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.picSet.TabIndex = 6;
             this.picSet.TabStop = false;
@@ -110,9 +110,9 @@ namespace fendano
             // 
             this.lblSet.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold);
             this.lblSet.ForeColor = System.Drawing.Color.FromArgb(35, 174, 57);
-            this.lblSet.Location = new System.Drawing.Point(660, 320);
+            this.lblSet.Location = new System.Drawing.Point(600, 300);
             this.lblSet.Name = "lblSet";
-            this.lblSet.Size = new System.Drawing.Size(160, 24);
+            this.lblSet.Size = new System.Drawing.Size(140, 24);
             this.lblSet.TabIndex = 7;
             this.lblSet.Text = "软件设置";
             this.lblSet.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;

@@ -67,6 +67,8 @@ namespace fendano
                     port = int.Parse(sValue);
 
                 UdpClient uc = new UdpClient();
+                // Mono shares UDP ports by default; exclusive use makes Bind fail as on Windows.
+                uc.ExclusiveAddressUse = true;
                 ip = new IPEndPoint(IPAddress.Any, port);
                 // Bind throws SocketException when another instance already holds the saved port.
                 // That exception is the single-instance check.

@@ -25,6 +25,7 @@ namespace fendano.Tools
             // 
             // chkBrowser
             // 
+            this.chkBrowser.BackColor = System.Drawing.Color.White;
             this.chkBrowser.Location = new System.Drawing.Point(20, 20);
             this.chkBrowser.Name = "chkBrowser";
             this.chkBrowser.Size = new System.Drawing.Size(280, 24);
@@ -33,6 +34,7 @@ namespace fendano.Tools
             // 
             // chkOther
             // 
+            this.chkOther.BackColor = System.Drawing.Color.White;
             this.chkOther.Location = new System.Drawing.Point(20, 50);
             this.chkOther.Name = "chkOther";
             this.chkOther.Size = new System.Drawing.Size(280, 24);
@@ -41,6 +43,7 @@ namespace fendano.Tools
             // 
             // chkAlert
             // 
+            this.chkAlert.BackColor = System.Drawing.Color.White;
             this.chkAlert.Location = new System.Drawing.Point(20, 80);
             this.chkAlert.Name = "chkAlert";
             this.chkAlert.Size = new System.Drawing.Size(280, 24);
@@ -49,6 +52,7 @@ namespace fendano.Tools
             // 
             // chkSysWord
             // 
+            this.chkSysWord.BackColor = System.Drawing.Color.White;
             this.chkSysWord.Location = new System.Drawing.Point(20, 110);
             this.chkSysWord.Name = "chkSysWord";
             this.chkSysWord.Size = new System.Drawing.Size(280, 24);

@@ -130,6 +130,7 @@ namespace fendano.Tools
             // 
             // chkShowNotifyIcon
             // 
+            this.chkShowNotifyIcon.BackColor = System.Drawing.Color.White;
             this.chkShowNotifyIcon.Location = new System.Drawing.Point(30, 30);
             this.chkShowNotifyIcon.Size = new System.Drawing.Size(300, 24);
             this.chkShowNotifyIcon.Text = "显示托盘图标";
@@ -139,6 +140,7 @@ namespace fendano.Tools
             // 
             // chkMainCloseButton
             // 
+            this.chkMainCloseButton.BackColor = System.Drawing.Color.White;
             this.chkMainCloseButton.Location = new System.Drawing.Point(30, 64);
             this.chkMainCloseButton.Size = new System.Drawing.Size(300, 24);
             this.chkMainCloseButton.Text = "点击关闭按钮退出程序";
@@ -148,6 +150,7 @@ namespace fendano.Tools
             // 
             // chkAutoStart
             // 
+            this.chkAutoStart.BackColor = System.Drawing.Color.White;
             this.chkAutoStart.Location = new System.Drawing.Point(30, 98);
             this.chkAutoStart.Size = new System.Drawing.Size(300, 24);
             this.chkAutoStart.Text = "开机自动启动";

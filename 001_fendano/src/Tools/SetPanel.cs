@@ -69,6 +69,7 @@ namespace fendano.Tools
                 CheckBoxEx chk = new CheckBoxEx();
                 chk.Text = ModeNames[mode];
                 chk.Tag = mode;
+                chk.BackColor = System.Drawing.Color.White;
                 chk.Size = new System.Drawing.Size(320, 24);
                 chk.Checked = fendano.Config.GetMode(mode);
                 chk.CheckedChanged += chkMode_CheckedChanged;
