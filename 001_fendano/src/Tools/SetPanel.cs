@@ -55,6 +55,8 @@ namespace fendano.Tools
             foreach (Control button in pages.Keys)
                 button.Click += ShowPage;
             LoadSettings();
+            urlBlack.ChangedEvent += SaveLists;
+            urlWhite.ChangedEvent += SaveLists;
             myPanel1.btnSet.Checked = true;
             pnlSet.BringToFront();
         }
