@@ -41,7 +41,8 @@ namespace ProxyGateway
                 object current = key.GetValue("AutoConfigURL");
                 if (!attached)
                 {
-                    original = current;
+                    // A PAC address of ours left by an earlier run is no setting to put back.
+                    original = PacUrl.Equals(current) ? null : current;
                     attached = true;
                 }
                 if (!force && PacUrl.Equals(current))

@@ -167,23 +167,23 @@ namespace fendano.Tools
             // 
             // lblBlack
             // 
-            this.lblBlack.Location = new System.Drawing.Point(20, 15);
-            this.lblBlack.Size = new System.Drawing.Size(320, 17);
+            this.lblBlack.Location = new System.Drawing.Point(15, 15);
+            this.lblBlack.Size = new System.Drawing.Size(280, 17);
             this.lblBlack.Text = "黑名单";
             this.lblBlack.Name = "lblBlack";
             this.lblBlack.TabIndex = 0;
             // 
             // txtBlack
             // 
-            this.txtBlack.Location = new System.Drawing.Point(20, 40);
-            this.txtBlack.Size = new System.Drawing.Size(240, 21);
+            this.txtBlack.Location = new System.Drawing.Point(15, 40);
+            this.txtBlack.Size = new System.Drawing.Size(205, 21);
             this.txtBlack.Name = "txtBlack";
             this.txtBlack.TabIndex = 1;
             // 
             // btnAddBlack
             // 
-            this.btnAddBlack.Location = new System.Drawing.Point(266, 37);
-            this.btnAddBlack.Size = new System.Drawing.Size(74, 26);
+            this.btnAddBlack.Location = new System.Drawing.Point(226, 37);
+            this.btnAddBlack.Size = new System.Drawing.Size(69, 26);
             this.btnAddBlack.Text = "添加";
             this.btnAddBlack.Name = "btnAddBlack";
             this.btnAddBlack.Pressed = false;
@@ -192,30 +192,30 @@ namespace fendano.Tools
             // 
             // urlBlack
             // 
-            this.urlBlack.Location = new System.Drawing.Point(20, 70);
-            this.urlBlack.Size = new System.Drawing.Size(320, 440);
+            this.urlBlack.Location = new System.Drawing.Point(15, 70);
+            this.urlBlack.Size = new System.Drawing.Size(280, 380);
             this.urlBlack.Name = "urlBlack";
             this.urlBlack.TabIndex = 3;
             // 
             // lblWhite
             // 
-            this.lblWhite.Location = new System.Drawing.Point(360, 15);
-            this.lblWhite.Size = new System.Drawing.Size(320, 17);
+            this.lblWhite.Location = new System.Drawing.Point(305, 15);
+            this.lblWhite.Size = new System.Drawing.Size(280, 17);
             this.lblWhite.Text = "白名单";
             this.lblWhite.Name = "lblWhite";
             this.lblWhite.TabIndex = 4;
             // 
             // txtWhite
             // 
-            this.txtWhite.Location = new System.Drawing.Point(360, 40);
-            this.txtWhite.Size = new System.Drawing.Size(240, 21);
+            this.txtWhite.Location = new System.Drawing.Point(305, 40);
+            this.txtWhite.Size = new System.Drawing.Size(205, 21);
             this.txtWhite.Name = "txtWhite";
             this.txtWhite.TabIndex = 5;
             // 
             // btnAddWhite
             // 
-            this.btnAddWhite.Location = new System.Drawing.Point(606, 37);
-            this.btnAddWhite.Size = new System.Drawing.Size(74, 26);
+            this.btnAddWhite.Location = new System.Drawing.Point(516, 37);
+            this.btnAddWhite.Size = new System.Drawing.Size(69, 26);
             this.btnAddWhite.Text = "添加";
             this.btnAddWhite.Name = "btnAddWhite";
             this.btnAddWhite.Pressed = false;
@@ -224,15 +224,15 @@ namespace fendano.Tools
             // 
             // urlWhite
             // 
-            this.urlWhite.Location = new System.Drawing.Point(360, 70);
-            this.urlWhite.Size = new System.Drawing.Size(320, 440);
+            this.urlWhite.Location = new System.Drawing.Point(305, 70);
+            this.urlWhite.Size = new System.Drawing.Size(280, 380);
             this.urlWhite.Name = "urlWhite";
             this.urlWhite.TabIndex = 7;
             // 
             // lblWord
             // 
             this.lblWord.Location = new System.Drawing.Point(20, 15);
-            this.lblWord.Size = new System.Drawing.Size(660, 17);
+            this.lblWord.Size = new System.Drawing.Size(560, 17);
             this.lblWord.Text = "关键字词（每行一个）";
             this.lblWord.Name = "lblWord";
             this.lblWord.TabIndex = 0;
@@ -240,7 +240,7 @@ namespace fendano.Tools
             // txtWord
             // 
             this.txtWord.Location = new System.Drawing.Point(20, 40);
-            this.txtWord.Size = new System.Drawing.Size(660, 430);
+            this.txtWord.Size = new System.Drawing.Size(560, 370);
             this.txtWord.Multiline = true;
             this.txtWord.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.txtWord.Name = "txtWord";
@@ -249,7 +249,7 @@ namespace fendano.Tools
             // 
             // btnSaveWord
             // 
-            this.btnSaveWord.Location = new System.Drawing.Point(600, 480);
+            this.btnSaveWord.Location = new System.Drawing.Point(500, 420);
             this.btnSaveWord.Size = new System.Drawing.Size(80, 28);
             this.btnSaveWord.Text = "保存";
             this.btnSaveWord.Name = "btnSaveWord";
@@ -260,7 +260,7 @@ namespace fendano.Tools
             // lblVersion
             // 
             this.lblVersion.Location = new System.Drawing.Point(30, 30);
-            this.lblVersion.Size = new System.Drawing.Size(600, 40);
+            this.lblVersion.Size = new System.Drawing.Size(540, 40);
             this.lblVersion.Name = "lblVersion";
             this.lblVersion.TabIndex = 0;
             // 
@@ -277,7 +277,7 @@ namespace fendano.Tools
             // lblServer
             // 
             this.lblServer.Location = new System.Drawing.Point(30, 125);
-            this.lblServer.Size = new System.Drawing.Size(600, 80);
+            this.lblServer.Size = new System.Drawing.Size(540, 80);
             this.lblServer.Name = "lblServer";
             this.lblServer.TabIndex = 2;
             // 
@@ -295,7 +295,7 @@ namespace fendano.Tools
             // lblAbout
             // 
             this.lblAbout.Location = new System.Drawing.Point(30, 30);
-            this.lblAbout.Size = new System.Drawing.Size(600, 120);
+            this.lblAbout.Size = new System.Drawing.Size(540, 120);
             this.lblAbout.Name = "lblAbout";
             this.lblAbout.TabIndex = 0;
             // 
