@@ -14,19 +14,9 @@ namespace fendano
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
         }
 
-        /// <summary>
-        /// A line that is not in the stored form is taken as it stands.
-        /// </summary>
         public static string Decode(string text)
         {
-            try
-            {
-                return Encoding.UTF8.GetString(Convert.FromBase64String(text.Trim()));
-            }
-            catch (FormatException)
-            {
-                return text;
-            }
+            return Encoding.UTF8.GetString(Convert.FromBase64String(text));
         }
 
         /// <summary>
