@@ -10,8 +10,6 @@ namespace fendano.Properties
     {
         private static global::System.Resources.ResourceManager resourceMan;
 
-        private static global::System.Globalization.CultureInfo resourceCulture;
-
         internal static global::System.Resources.ResourceManager ResourceManager
         {
             get
@@ -26,142 +24,142 @@ namespace fendano.Properties
 
         internal static System.Drawing.Bitmap 净网卫士
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("净网卫士", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("净网卫士"); }
         }
 
         internal static System.Drawing.Bitmap 文字
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("文字", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("文字"); }
         }
 
         internal static System.Drawing.Bitmap 顶部
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("顶部", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("顶部"); }
         }
 
         internal static System.Drawing.Bitmap KidsBg
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("KidsBg", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("KidsBg"); }
         }
 
         internal static System.Drawing.Bitmap close01
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("close01", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("close01"); }
         }
 
         internal static System.Drawing.Bitmap close02
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("close02", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("close02"); }
         }
 
         internal static System.Drawing.Bitmap Mini
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Mini", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Mini"); }
         }
 
         internal static System.Drawing.Bitmap Mini2
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Mini2", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Mini2"); }
         }
 
         internal static System.Drawing.Bitmap KidsMini
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("KidsMini", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("KidsMini"); }
         }
 
         internal static System.Drawing.Bitmap KidsMini2
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("KidsMini2", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("KidsMini2"); }
         }
 
         internal static System.Drawing.Bitmap KidsClose
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("KidsClose", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("KidsClose"); }
         }
 
         internal static System.Drawing.Bitmap KidsClose2
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("KidsClose2", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("KidsClose2"); }
         }
 
         internal static System.Drawing.Bitmap _01
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_01", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_01"); }
         }
 
         internal static System.Drawing.Bitmap _01a
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_01a", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_01a"); }
         }
 
         internal static System.Drawing.Bitmap _02
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_02", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_02"); }
         }
 
         internal static System.Drawing.Bitmap _02a
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_02a", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_02a"); }
         }
 
         internal static System.Drawing.Bitmap _03
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_03", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_03"); }
         }
 
         internal static System.Drawing.Bitmap _03a
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_03a", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_03a"); }
         }
 
         internal static System.Drawing.Bitmap _04
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_04", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_04"); }
         }
 
         internal static System.Drawing.Bitmap _04a
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_04a", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_04a"); }
         }
 
         internal static System.Drawing.Bitmap xl
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("xl", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("xl"); }
         }
 
         internal static System.Drawing.Bitmap xla
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("xla", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("xla"); }
         }
 
         internal static System.Drawing.Bitmap pause16
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("pause16", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("pause16"); }
         }
 
         internal static System.Drawing.Bitmap start16
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("start16", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("start16"); }
         }
 
         internal static System.Drawing.Bitmap _16
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_16", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_16"); }
         }
 
         internal static System.Drawing.Icon logo
         {
-            get { return (System.Drawing.Icon)ResourceManager.GetObject("logo", resourceCulture); }
+            get { return (System.Drawing.Icon)ResourceManager.GetObject("logo"); }
         }
 
         internal static System.Drawing.Icon fendano
         {
-            get { return (System.Drawing.Icon)ResourceManager.GetObject("fendano", resourceCulture); }
+            get { return (System.Drawing.Icon)ResourceManager.GetObject("fendano"); }
         }
 
         internal static System.Drawing.Icon Kids
         {
-            get { return (System.Drawing.Icon)ResourceManager.GetObject("Kids", resourceCulture); }
+            get { return (System.Drawing.Icon)ResourceManager.GetObject("Kids"); }
         }
     }
 }
