@@ -442,7 +442,8 @@ namespace fendano
 
         public static void SetKeyValue(string key, string value)
         {
-            Registry.CurrentUser.CreateSubKey(RootKey).SetValue(key, value);
+            using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(RootKey))
+                rk.SetValue(key, value);
         }
 
         #endregion

@@ -38,6 +38,8 @@ namespace fendano.Tests
         private Process Run(string args)
         {
             ProcessStartInfo info = new ProcessStartInfo("mono", "反黄之盾.exe " + args) { WorkingDirectory = folder, UseShellExecute = false };
+            // A user registry of its own, empty as on a machine that never ran the program.
+            info.EnvironmentVariables["HOME"] = folder;
             return Process.Start(info);
         }
 
