@@ -1,9 +1,14 @@
+using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using fendano.MyControl;
 using fendano.Tools;
+using Microsoft.CSharp;
 using Xunit;
 
 namespace fendano.Tests
@@ -66,17 +71,25 @@ namespace fendano.Tests
         }
 
         [Fact]
-        public void CheckUpdateFetchesTheDataFilesAndTheNewVersion()
+        public void CheckUpdateFetchesTheDataFilesAndTheNewVersionAndStartsTheUpdate()
         {
             TestEnv.Init();
             ScriptInjector.InitOK = true;
             File.Delete(Upgrade.UpgradeFileName);
-            int port = TestEnv.Serve(new Dictionary<string, string>
+            // The served update program: a tiny .NET program that writes a file.
+            string ran = Path.Combine(TestEnv.Dir, "update-ran.txt");
+            string app = Path.Combine(Path.GetTempPath(), "update-" + Guid.NewGuid().ToString("N") + ".exe");
+            File.Delete(ran);
+            CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { GenerateExecutable = true, OutputAssembly = app },
+                "class P { static void Main() { System.IO.File.WriteAllText(@\"" + ran + "\", \"ran\"); } }");
+            Assert.Empty(built.Errors);
+            Dictionary<string, byte[]> served = new Dictionary<string, byte[]>
             {
-                { "/soft_data/upgrade_data.txt", "0\tsource\\web_file\tblack_domain.txt\t3\thttp://updates.example/soft_data/black_domain.txt\r\n" },
-                { "/soft_data/black_domain.txt", "# black\r\nfrom-update.test\r\n" },
-                { "/soft_update/Update.txt", "[UpdateInfo]\r\nVersion=9.0.0.0\r\nUpdateDescription=new\r\n" },
-            }, "text/plain");
+                { "/soft_data/upgrade_data.txt", Encoding.UTF8.GetBytes("0\tsource\\web_file\tblack_domain.txt\t3\thttp://updates.example/soft_data/black_domain.txt\r\n") },
+                { "/soft_data/black_domain.txt", Encoding.UTF8.GetBytes("# black\r\nfrom-update.test\r\n") },
+                { "/soft_update/Update.txt", Encoding.UTF8.GetBytes("[UpdateInfo]\r\nVersion=9.0.0.0\r\nUpdateDescription=new\r\nUpdateApp=http://updates.example/soft_update/update.exe\r\n") },
+            };
+            int port = TestEnv.Serve(served, "text/plain");
             IWebProxy proxy = WebRequest.DefaultWebProxy;
             // The update hosts are reached through a proxy setting that points at this machine.
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
@@ -86,7 +99,27 @@ namespace fendano.Tests
                 {
                     TestEnv.Click(TestEnv.Field<Button>(panel, "btnCheckUpdate"));
                     Assert.Contains("9.0.0.0", TestEnv.Field<Label>(panel, "lblServer").Text);
+                    Button start = TestEnv.Field<Button>(panel, "btnStartUpdate");
+                    // Not served yet: the download fails and its error is shown.
+                    Assert.Equal(1, TestEnv.AnswerMessageBoxes(() =>
+                    {
+                        TestEnv.Click(start);
+                        for (int i = 0; i < 30; i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(100);
+                        }
+                    }));
+                    Assert.False(File.Exists(ran));
+                    served["/soft_update/update.exe"] = File.ReadAllBytes(app);
+                    TestEnv.Click(start);
+                    for (int i = 0; i < 300 && !File.Exists(ran); i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
                 }
+                Assert.True(File.Exists(ran));
             }
             finally
             {

@@ -98,6 +98,14 @@ namespace fendano.Tests
         /// </summary>
         public static int Serve(Dictionary<string, string> pages, string contentType = "text/html; charset=utf-8")
         {
+            Dictionary<string, byte[]> bodies = new Dictionary<string, byte[]>();
+            foreach (KeyValuePair<string, string> page in pages)
+                bodies[page.Key] = Encoding.UTF8.GetBytes(page.Value);
+            return Serve(bodies, contentType);
+        }
+
+        public static int Serve(Dictionary<string, byte[]> pages, string contentType)
+        {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -110,9 +118,9 @@ namespace fendano.Tests
                 while (true)
                 {
                     HttpListenerContext context = listener.GetContext();
-                    string page;
-                    byte[] body = Encoding.UTF8.GetBytes(pages.TryGetValue(context.Request.Url.AbsolutePath, out page) ? page : "");
-                    context.Response.StatusCode = page == null ? 404 : 200;
+                    byte[] body;
+                    context.Response.StatusCode = pages.TryGetValue(context.Request.Url.AbsolutePath, out body) ? 200 : 404;
+                    body = body ?? new byte[0];
                     context.Response.ContentType = contentType;
                     context.Response.ContentLength64 = body.Length;
                     context.Response.OutputStream.Write(body, 0, body.Length);

@@ -43,6 +43,11 @@ namespace fendano.Tools
         private Dictionary<Control, Control> pages;
         private bool wordChanged;
 
+        static SetPanel()
+        {
+            SoftUpdate.client.DownloadFileCompleted += UpdateDownloaded;
+        }
+
         public SetPanel()
         {
             InitializeComponent();
@@ -201,6 +206,18 @@ namespace fendano.Tools
         private void btnStartUpdate_Click(object sender, EventArgs e)
         {
             SoftUpdate.StartUpdate();
+        }
+
+        /// <summary>
+        /// The end of 立即更新's download: starts the downloaded update program, or shows why the
+        /// download failed.
+        /// </summary>
+        private static void UpdateDownloaded(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+        {
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
+            else
+                Process.Start(SoftUpdate.App);
         }
 
         /// <summary>
