@@ -338,14 +338,18 @@ namespace fendano
         {
             string key = RunKey();
             //注册表HKEY_LOCAL_MACHINE，如果不存在则新建
-            object o1 = Registry.LocalMachine.CreateSubKey(key).GetValue(AppName);
+            object o1;
+            using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(key))
+                o1 = rk.GetValue(AppName);
             if (o1 != null && o1.ToString()!="")
             {
                 SetAutoStart(true);
             }
 
             //注册表HKEY_CURRENT_USER，如果不存在则新建
-            object o2=Registry.CurrentUser.CreateSubKey(key).GetValue(AppName);
+            object o2;
+            using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(key))
+                o2 = rk.GetValue(AppName);
             if (o2 != null)
             {
                 if (o2.ToString() == "")
@@ -354,7 +358,8 @@ namespace fendano
                 }
                 else
                 {
-                    Registry.CurrentUser.CreateSubKey(key).DeleteValue(AppName);
+                    using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(key))
+                        rk.DeleteValue(AppName);
                 }
             }
         }
@@ -382,7 +387,9 @@ namespace fendano
             string key = "";
             key = RunKey();
             //注册表HKEY_LOCAL_MACHINE，如果不存在则新建
-            object o = Registry.LocalMachine.CreateSubKey(key).GetValue(AppName);
+            object o;
+            using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(key))
+                o = rk.GetValue(AppName);
             if (o == null || o.ToString()=="")
             {
                 return false;
@@ -395,11 +402,13 @@ namespace fendano
             string key = RunKey();
             if (start)
             {
-                Registry.LocalMachine.CreateSubKey(key).SetValue(AppName, Application.ExecutablePath + " start");
+                using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(key))
+                    rk.SetValue(AppName, Application.ExecutablePath + " start");
             }
             else
             {
-                Registry.LocalMachine.CreateSubKey(key).DeleteValue(AppName);
+                using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(key))
+                    rk.DeleteValue(AppName);
             }
         }
 
@@ -432,7 +441,9 @@ namespace fendano
 
         public static string GetKeyValue(string key)
         {
-            object o = Registry.CurrentUser.CreateSubKey(RootKey).GetValue(key);
+            object o;
+            using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(RootKey))
+                o = rk.GetValue(key);
             if (o == null || o.ToString()=="")
             {
                 return "";

@@ -217,6 +217,9 @@ namespace fendano
             Process p = new Process();
 
             StartGuard(p);
+            // A missing guard closes the window; nothing else is started then.
+            if (ExitApp)
+                return;
 
             // The designer leaves this timer at its default interval. Typed URLs are cleared every
             // 5000 ms.
@@ -417,6 +420,7 @@ namespace fendano
                 client.Connect("127.0.0.1", port);
                 byte[] bytes = Encoding.Default.GetBytes("close");
                 client.Send(bytes, bytes.Length);
+                client.Close();
 
                 // FirstRun is set true in FrmMain_Shown and reset here only on a real exit. A
                 // launch after a clean exit therefore shows the window. Any other launch, such as
@@ -548,12 +552,14 @@ namespace fendano
         }
 
         /// <summary>
-        /// Brings the window up and then switches to normal mode.
+        /// Brings the window up and then switches to normal mode, unless the password prompt was
+        /// cancelled.
         /// </summary>
         private void btnShow_Click(object sender, EventArgs e)
         {
             ShowForm();
-            ShowMainPanel();
+            if (UnLocked | !Config.Locked)
+                ShowMainPanel();
         }
 
         private void btnVisitWeb_Click(object sender, EventArgs e)
@@ -752,12 +758,13 @@ namespace fendano
 
         /// <summary>
         /// ShowSetPanel runs first so a locked app prompts for the password before the window is
-        /// shown.
+        /// shown; a cancelled prompt is not asked again.
         /// </summary>
         private void 软件设置SToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ShowSetPanel();
-            ShowForm();
+            if (UnLocked | !Config.Locked | Mode == SoftModes.戒色模式)
+                ShowForm();
         }
 
         private void picXL_Click(object sender, EventArgs e)

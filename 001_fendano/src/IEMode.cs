@@ -22,7 +22,8 @@ namespace fendano
             {
                 // Needs write access to HKLM; any failure is ignored, so the browser control keeps
                 // its default mode.
-                Registry.LocalMachine.CreateSubKey(Key).SetValue("反黄之盾.exe", (int)mode);
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Key))
+                    key.SetValue("反黄之盾.exe", (int)mode);
             }
             catch (Exception) { }
         }

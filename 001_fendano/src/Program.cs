@@ -119,7 +119,14 @@ namespace fendano
                 // contains spaces splits apart on restart.
                 startinfo.Arguments = String.Join(" ", args);
                 startinfo.Verb = "runas";
-                Process.Start(startinfo);
+                try
+                {
+                    Process.Start(startinfo);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // The elevation prompt was cancelled; this process ends as it would anyway.
+                }
                 Application.Exit();
                 return;
             }

@@ -47,9 +47,9 @@ namespace fendano
 
             // The server is created only once. Later calls only reattach the browser setting, and
             // the port is taken from the proxy after it starts.
+            ProxyStatus = Status.Normal;
             if (proxy == null)
             {
-                ProxyStatus = Status.Normal;
                 proxy = new ProxyServer.Proxy();
                 proxy.Start(8888);
                 ie.Port = proxy.Port;
@@ -61,6 +61,7 @@ namespace fendano
         public static void Close()
         {
             ie.Detach();
+            ProxyStatus = Status.Closed;
         }
 
         public static void CheckProxyStatus()
@@ -387,9 +388,9 @@ namespace fendano
                     }
                 }
 
-                // An empty image list throws here, and the catch leaves both image settings
-                // unchanged.
-                sb.Remove(sb.Length - 1, 1);
+                // An emptied image list clears both image settings.
+                if (sb.Length > 0)
+                    sb.Remove(sb.Length - 1, 1);
 
                 Fiddler.CONFIG.ImageList = sb.ToString();
 

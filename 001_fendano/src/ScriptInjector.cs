@@ -24,11 +24,11 @@ namespace fendano
             // Does nothing until InitOK is set, so Config values are read only after they have
             // been loaded.
             if (InitOK == false) return;
-            // The three readers fill the static fields that the builder below formats. They must
-            // run before the StringBuilder is filled, or the arrays from the previous run are
-            // written.
+            // The readers fill the static fields that the builder below formats. They must run
+            // before the StringBuilder is filled, or the arrays from the previous run are written.
             GetWord();
             GetTips();
+            Get_jiese_tips();
             Get_black_tieba();
 
             string mode_names = @"fendano_data.article_mode='{0}';
@@ -90,9 +90,9 @@ fendano_data.no_img='{10}';
 
         private static void Get_black_tieba()
         {
-            // An empty list returns early and leaves black_tieba as it was, because the
-            // trailing-comma removal below would throw on an empty builder.
-            if (Config.black_tieba == "") return;
+            // An empty list empties black_tieba and returns early, because the trailing-comma
+            // removal below would throw on an empty builder.
+            if (Config.black_tieba == "") { black_tieba = ""; return; }
             //读取贴吧黑名单
             string[] str_Lines = Config.black_tieba.Split(ch, StringSplitOptions.RemoveEmptyEntries);
             StringBuilder sb = new StringBuilder();
@@ -148,9 +148,9 @@ fendano_data.no_img='{10}';
                     }
                 }
 
-                // Drops the trailing comma. With no words at all this throws, and the catch leaves
-                // key_words at its previous value.
-                sb.Remove(sb.Length - 1, 1);
+                // Drops the trailing comma. With no words at all key_words becomes empty.
+                if (sb.Length > 0)
+                    sb.Remove(sb.Length - 1, 1);
                 key_words = sb.ToString();
             }
             catch (Exception)
@@ -163,16 +163,13 @@ fendano_data.no_img='{10}';
         //以下获取无重复数字的随机数
         private static int getNum(int[] arrNum, int tmp, int minValue, int maxValue, Random ra)
         {
-            // Scans the already-filled slots for tmp. Unfilled slots hold 0, so 0 counts as taken
-            // from the start.
+            // Scans the slots for tmp. Unfilled slots hold minValue - 1, which is never drawn.
             for (int j = 0; j <= arrNum.Length - 1; j++)
             {
                 if (arrNum[j] == tmp) //判断随机数是否有重复
                 {
                     tmp = ra.Next(minValue, maxValue);    //如果重复就重新随机获取这个数
-                    // The result of this nested call is not assigned, so only the redraw on the
-                    // line above affects the returned value.
-                    getNum(arrNum, tmp, minValue, maxValue, ra);     //如果刚才的数字和取到的新随机数发生重复，则重新调用
+                    return getNum(arrNum, tmp, minValue, maxValue, ra);     //如果刚才的数字和取到的新随机数发生重复，则重新调用
                 }
             }
             return tmp;
@@ -186,6 +183,7 @@ fendano_data.no_img='{10}';
             // sequence.
             Random r = new Random((int)(DateTime.Now.Ticks));
             int[] arrNum = new int[num];  //声明返回的数组
+            for (int i = 0; i < num; i++) arrNum[i] = minValue - 1;
             int tmp = 0;          //中转
 
             for (int i = 0; i <= num - 1; i++)
@@ -287,8 +285,7 @@ fendano_data.no_img='{10}';
                 foreach (int i in _rnd)
                 {
                     s = str_Lines[i].Trim();
-                    // Duplicate indexes from getRandomNum would repeat a tip. Blank lines are
-                    // skipped.
+                    // Blank lines are skipped.
                     if (s != "" & s != "\r\n")
                         sb.AppendFormat("\"{0}\",", EDCode.UrlEncode(s));
                 }

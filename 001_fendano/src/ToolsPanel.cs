@@ -38,6 +38,7 @@ namespace fendano
                 Tools.Config.PatrolSwitch = Config.PatrolOtherSwitch;
                 Tools.Config.PatrolAlert = Config.PatrolAlert;
             }
+            fp.Dispose();
         }
 
         private void btnSKCalendar_Click(object sender, EventArgs e)

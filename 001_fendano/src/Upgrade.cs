@@ -19,6 +19,8 @@ namespace fendano
                 string FileData = WebDownload.DownLoadData(UpgradeURL);
                 if (FileData == "")
                     return;
+                // A failed download keeps the old list, so the next check tries the file again.
+                bool failed = false;
                 if (File.Exists(UpgradeFileName))
                 {
                     string[] FileDatas = FileData.Split(new char[] { '\r', '\n' });
@@ -51,6 +53,7 @@ namespace fendano
                                     }
                                     bool blnStatus = false;
                                     blnStatus = WebDownload.DownLoadFile(TempDatas[4], FileName);
+                                    failed |= !blnStatus;
                                     if (blnStatus)
                                     {
                                         if (b)
@@ -108,6 +111,7 @@ namespace fendano
                                 }
                                 bool blnStatus = false;
                                 blnStatus = WebDownload.DownLoadFile(TempDatas[4], FileName);
+                                failed |= !blnStatus;
                                 if (blnStatus)
                                 {
                                     if (b)
@@ -137,7 +141,8 @@ namespace fendano
                         }
                     }
                 }
-                File.WriteAllText(UpgradeFileName, FileData, Encoding.UTF8);
+                if (!failed)
+                    File.WriteAllText(UpgradeFileName, FileData, Encoding.UTF8);
             }
             catch (Exception ex)
             {

@@ -57,9 +57,9 @@ namespace fendano
         public bool Start(int Port)
         {
             this.port = Port.ToString();
-            // A second call while a listener exists keeps the first port and returns true; the
-            // stored port still changes to the new value.
-            if (this.listener != null)
+            // A second call while the listener runs keeps the first port and returns true; the
+            // stored port still changes to the new value. After Stop a new listener is started.
+            if (this.IsRunning)
             {
                 return true;
             }
@@ -131,9 +131,8 @@ namespace fendano
                 response.Abort();
                 return;
             }
-            string filePath = HttpUtility.UrlDecode(request.RawUrl);
-            // RawUrl includes any query string, so "/a.html?x=1" becomes "a.html?x=1" here and
-            // will not match a file.
+            // The path alone, without any query string, so "/a.html?x=1" serves "a.html".
+            string filePath = HttpUtility.UrlDecode(request.Url.AbsolutePath);
             filePath = filePath.Substring(filePath.IndexOf("/") + 1);
             filePath = filePath.Replace("/", Path.DirectorySeparatorChar.ToString());
             filePath = Path.Combine(this.homeDir, filePath);
@@ -143,7 +142,7 @@ namespace fendano
             // Resolving ".." segments before the prefix check means "/../secret.txt" becomes a
             // path outside root and gets a 404.
             filePath = Path.GetFullPath(filePath);
-            FileStream stream;
+            FileStream stream = null;
             if (!filePath.StartsWith(root, StringComparison.OrdinalIgnoreCase) || !File.Exists(filePath))
             {
                 response.StatusCode = 404;
@@ -151,9 +150,9 @@ namespace fendano
             }
             else
             {
-                stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                 try
                 {
+                    stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                     response.ContentLength64 = stream.Length;
                     response.ContentType = this.GetContentType(Path.GetExtension(filePath));
                     byte[] buffer = new byte[0x1000];
@@ -169,7 +168,11 @@ namespace fendano
                 }
                 catch
                 {
-                    stream.Close();
+                    // A file that can't be opened, or a client gone while sending, ends the
+                    // connection.
+                    if (stream != null)
+                        stream.Close();
+                    response.Abort();
                 }
             }
         }

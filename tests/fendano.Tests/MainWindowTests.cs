@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.Windows.Forms;
+using fendano.MyControl;
 using Xunit;
 
 namespace fendano.Tests
@@ -30,6 +32,20 @@ namespace fendano.Tests
                 TestEnv.Click(TestEnv.Field<ToolStripMenuItem>(frm, "普通模式PToolStripMenuItem"));
                 Assert.Equal("0", INI.ReadIni("Option", "child_mode", Config.DLConfigFileName));
                 Assert.Contains("fendano_data.jiese_tips_mode='off';", Config.js);
+            }
+        }
+
+        [Fact]
+        public void RoundButtonsArePaintedPressedAndDisabled()
+        {
+            foreach (buttonStyle style in new[] { buttonStyle.ButtonPressed, buttonStyle.Disabled })
+            {
+                using (Bitmap bitmap = new Bitmap(100, 30))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    Util_GDI.DrawRoundButton("OK", g, new Rectangle(0, 0, 100, 30), style);
+                    Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(5, 5).ToArgb());
+                }
             }
         }
 

@@ -116,6 +116,64 @@ namespace fendano.Tests
             Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings").SetValue("AutoConfigURL", "http://other.test/x.pac");
             ProxyServerConsole.CheckProxyStatus();
             Assert.Equal(pacUrl, current());
+
+            // Closed stays closed until the next Start; Start after Pause runs normally again.
+            ProxyServerConsole.Close();
+            ProxyServerConsole.CheckProxyStatus();
+            Assert.NotEqual(pacUrl, current());
+            ProxyServerConsole.Start();
+            Assert.Equal(pacUrl, current());
+            ProxyServerConsole.Pause();
+            ProxyServerConsole.Start();
+            Assert.Equal(ProxyServerConsole.Status.Normal, ProxyServerConsole.ProxyStatus);
+        }
+
+        [Fact]
+        public void DataBlockCarriesTheTipsAndFollowsEmptiedLists()
+        {
+            StartProxy(false);
+            Config.black_tieba = EDCode.Encode("forum") + "\r\n";
+            Config.jiese_tips = "one tip\r\n";
+            Config.SetMode(Modes.jiese_tips_mode, true);
+            try
+            {
+                ScriptInjector.GenerateJS();
+                Assert.Contains("fendano_data.jiese_tips=[\"one%20tip\"];", Config.js);
+                Assert.Contains("fendano_data.black_tieba=['forum'];", Config.js);
+
+                Config.word = "";
+                Config.black_tieba = "";
+                ScriptInjector.GenerateJS();
+                Assert.Contains("fendano_data.key_words=[];", Config.js);
+                Assert.Contains("fendano_data.black_tieba=[];", Config.js);
+            }
+            finally
+            {
+                Config.SetMode(Modes.jiese_tips_mode, false);
+                Config.jiese_tips = "";
+                ScriptInjector.GenerateJS();
+            }
+        }
+
+        [Fact]
+        public void WebServerServesAgainAfterStopAndStart()
+        {
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpServer server = new HttpServer();
+            Assert.True(server.Start(port));
+            server.Stop();
+            Assert.True(server.Start(port));
+            try
+            {
+                Assert.Contains("FindProxyForURL", new System.Net.WebClient { Proxy = null }.DownloadString("http://127.0.0.1:" + port + "/proxy.js"));
+            }
+            finally
+            {
+                server.Stop();
+            }
         }
 
         [Fact]

@@ -85,7 +85,7 @@ namespace fendano.Tests
             Assert.Empty(built.Errors);
             Dictionary<string, byte[]> served = new Dictionary<string, byte[]>
             {
-                { "/soft_data/upgrade_data.txt", Encoding.UTF8.GetBytes("0\tsource\\web_file\tblack_domain.txt\t3\thttp://updates.example/soft_data/black_domain.txt\r\n") },
+                { "/soft_data/upgrade_data.txt", Encoding.UTF8.GetBytes("0\tsource\\web_file\tblack_domain.txt\t3\thttp://updates.example/soft_data/black_domain.txt\r\n0\tsource\\web_file\tblack_tieba.txt\t3\thttp://updates.example/soft_data/black_tieba.txt\r\n") },
                 { "/soft_data/black_domain.txt", Encoding.UTF8.GetBytes("# black\r\nfrom-update.test\r\n") },
                 { "/soft_update/Update.txt", Encoding.UTF8.GetBytes("[UpdateInfo]\r\nVersion=9.0.0.0\r\nUpdateDescription=new\r\nUpdateApp=http://updates.example/soft_update/update.exe\r\n") },
             };
@@ -111,6 +111,12 @@ namespace fendano.Tests
                         }
                     }));
                     Assert.False(File.Exists(ran));
+                    // The data file that failed to download comes at the next check.
+                    Assert.Equal("", Config.black_tieba);
+                    served["/soft_data/black_tieba.txt"] = Encoding.UTF8.GetBytes("forum\r\n");
+                    TestEnv.Click(TestEnv.Field<Button>(panel, "btnCheckUpdate"));
+                    Assert.Equal(EDCode.Encode("forum") + "\r\n", Config.black_tieba);
+                    Config.black_tieba = "";
                     served["/soft_update/update.exe"] = File.ReadAllBytes(app);
                     TestEnv.Click(start);
                     for (int i = 0; i < 300 && !File.Exists(ran); i++)

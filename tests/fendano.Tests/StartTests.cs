@@ -60,6 +60,18 @@ namespace fendano.Tests
         public void StartOpensTheWindowTheServersAndTheGuard()
         {
             Assert.Contains("FindProxyForURL", new WebClient { Proxy = null }.DownloadString("http://127.0.0.1:809/proxy.pac"));
+            Assert.Contains("FindProxyForURL", new WebClient { Proxy = null }.DownloadString("http://127.0.0.1:809/proxy.pac?t=1"));
+            // A file that even root may not read ends its request, not the program.
+            Process.Start("ln", "-s /proc/sys/vm/drop_caches " + Path.Combine(folder, "www", "denied.html")).WaitForExit();
+            try
+            {
+                new WebClient { Proxy = null }.DownloadString("http://127.0.0.1:809/denied.html");
+            }
+            catch (WebException)
+            {
+            }
+            Thread.Sleep(500);
+            Assert.False(program.HasExited);
             Assert.Contains("fendano_data.key_words", File.ReadAllText(Path.Combine(folder, "www", "js_inject", "param.js")));
             Assert.NotEqual("", GuardPort);
             Process tree = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });

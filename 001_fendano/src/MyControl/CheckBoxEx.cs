@@ -50,18 +50,21 @@ namespace fendano.MyControl
                     new Point(rect.X+2,rect.Y+6),  
                     new Point(rect.X+5,rect.Y+9),  
                     new Point(rect.X+9,rect.Y+3), });
+                    blue.Dispose();
                     g.SmoothingMode = SmoothingMode.Default;
                     break;
                 case CheckState.Indeterminate:
                     // Shrinks to a 6×6 inner square at offset 3, then restores the size so the
                     // hover outline traces the outer box.
                     rect.Inflate(-3, -3);
-                    g.FillRectangle(new SolidBrush(Color.FromArgb(102, 146, 228)), rect);
+                    using (SolidBrush sb = new SolidBrush(Color.FromArgb(102, 146, 228)))
+                        g.FillRectangle(sb, rect);
                     rect.Inflate(3, 3);
                     break;
                 case CheckState.Unchecked:
                     rect.Inflate(-3, -3);
-                    g.FillRectangle(new SolidBrush(this.BackColor), rect);
+                    using (SolidBrush sb = new SolidBrush(this.BackColor))
+                        g.FillRectangle(sb, rect);
                     rect.Inflate(3, 3);
                     break;
             }
@@ -74,19 +77,20 @@ namespace fendano.MyControl
                     g.DrawRectangle(border, rect);
                 }
             }
-            // The stripped caption is written back to Text, so ampersands are gone from the
-            // property after the first paint.
-            this.Text = this.Text.Replace("&", "");
+            // The caption is drawn without ampersands; Text itself keeps them.
+            string text = this.Text.Replace("&", "");
 
             Rectangle textRect = new Rectangle(16,
                                                0,
                                                this.Width,
                                                this.Height);
-            g.DrawString(this.Text,
+            using (SolidBrush textBrush = new SolidBrush(this.ForeColor))
+            g.DrawString(text,
                          this.Font,
-                         new SolidBrush(this.ForeColor),
+                         textBrush,
                          textRect,
                          sf);
+            sf.Dispose();
         }
 
         protected override void OnMouseEnter(EventArgs eventargs)

@@ -29,7 +29,7 @@ namespace fendano.MyControl
 
         private void DrawBorder(Graphics g, Control ctl)
         {
-            Pen borderPen = new Pen(new SolidBrush(Color.FromArgb(35, 174, 57)), 1F);
+            Pen borderPen = new Pen(Color.FromArgb(35, 174, 57), 1F);
             g.DrawRectangle(borderPen, 0, 0, ctl.Width - 1, ctl.Height - 1);
             Brush drawBrush = new SolidBrush(Color.FromArgb(46, 156, 3));
 
@@ -50,6 +50,8 @@ namespace fendano.MyControl
             g.DrawLine(borderPen, 1, 7, 1, ctl.Height - 2);
             g.DrawLine(borderPen, 1, ctl.Height - 2, ctl.Width - 2, ctl.Height - 2);
             g.DrawLine(borderPen, ctl.Width - 2, 7, ctl.Width - 2, ctl.Height - 2);
+            borderPen.Dispose();
+            drawBrush.Dispose();
         }
 
         protected override void Dispose(bool disposing)

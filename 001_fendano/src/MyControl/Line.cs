@@ -40,7 +40,9 @@ namespace fendano.MyControl
             StringFormat strFormat = new StringFormat();
             strFormat.Alignment = StringAlignment.Near;
             strFormat.LineAlignment = StringAlignment.Center;
-            e.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), e.ClipRectangle, strFormat);
+            using (SolidBrush textBrush = new SolidBrush(ForeColor))
+                e.Graphics.DrawString(Text, Font, textBrush, ClientRectangle, strFormat);
+            strFormat.Dispose();
             SizeF szText = e.Graphics.MeasureString(Text, Font);
 
             Pen pen1 = new Pen(BorderColor);
@@ -52,6 +54,7 @@ namespace fendano.MyControl
             e.Graphics.DrawLine(pen1, szText.Width + 1, szText.Height / 2 + 1, Width, szText.Height / 2 + 1);
             // Height follows the text, so 12 px text gives a 17 px control.
             Height = (int)szText.Height + 5;
+            pen1.Dispose();
 
         }
 

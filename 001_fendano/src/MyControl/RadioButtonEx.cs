@@ -53,15 +53,18 @@ namespace fendano.MyControl
             if (this.Checked)
             {
                 Pen pen = new Pen(Color.FromArgb(35, 174, 57), 2);
+                pen.Dispose();
                 // Gives an 8×8 filled dot at offset 2 inside the ring. The size is restored so the
                 // hover ring matches the outer circle.
                 rect.Inflate(-2, -2);
-                g.FillEllipse(new SolidBrush(Color.FromArgb(35, 174, 57)), rect);
+                using (SolidBrush sb = new SolidBrush(Color.FromArgb(35, 174, 57)))
+                    g.FillEllipse(sb, rect);
                 rect.Inflate(2, 2);
             }
             else
             {
-                g.FillEllipse(new SolidBrush(this.BackColor), rect);
+                using (SolidBrush sb = new SolidBrush(this.BackColor))
+                    g.FillEllipse(sb, rect);
             }
             if (mouseEnter)
             {
@@ -72,9 +75,8 @@ namespace fendano.MyControl
                     g.DrawEllipse(border, rect);
                 }
             }
-            // The stripped caption is written back to Text, so ampersands do not reappear after
-            // the first paint.
-            this.Text = this.Text.Replace("&", "");
+            // The caption is drawn without ampersands; Text itself keeps them.
+            string text = this.Text.Replace("&", "");
 
             // Draws the string.
             {
@@ -82,12 +84,14 @@ namespace fendano.MyControl
                                                    0,
                                                    this.Width,
                                                    this.Height);
-                g.DrawString(this.Text,
+                using (SolidBrush textBrush = new SolidBrush(this.ForeColor))
+                g.DrawString(text,
                              this.Font,
-                             new SolidBrush(this.ForeColor),
+                             textBrush,
                              textRect,
                              sf);
             }
+            sf.Dispose();
         }
 
         protected override void OnMouseEnter(EventArgs eventargs)

@@ -35,7 +35,7 @@ namespace fendano.MyControl
         }
 
         private Color _BorderColor = Color.FromArgb(171, 187, 202);
-        [DefaultValue(typeof(Color), "#A7A6AA")]
+        [DefaultValue(typeof(Color), "171, 187, 202")]
         [Category("外观")]
         [Description("获得或设置控件的边框颜色")]
         public Color BorderColor
@@ -47,7 +47,7 @@ namespace fendano.MyControl
 
         private Color _HotColor = Color.FromArgb(35, 174, 57);
         [Category("外观")]
-        [DefaultValue(typeof(Color), "#335EA8")]
+        [DefaultValue(typeof(Color), "35, 174, 57")]
         [Description("获得或设置当鼠标经过控件时控件的边框颜色。只在控件的BorderStyle为FixedSingle时有效")]
         public Color HotColor
         {

@@ -27,6 +27,7 @@ namespace fendano.MyControl
         {
             Brush bgColor = new SolidBrush(Color.White);
             e.Graphics.FillRectangle(bgColor, e.Bounds);
+            bgColor.Dispose();
             ControlPaint.DrawBorder(e.Graphics, e.Bounds, Color.FromArgb(35, 174, 57), System.Windows.Forms.ButtonBorderStyle.Solid);
             e.DrawText();
         }

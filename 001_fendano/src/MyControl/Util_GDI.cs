@@ -27,8 +27,8 @@ namespace fendano.MyControl
             Color backColor = Color.FromArgb(35, 174, 57);//浅绿
             Color disbackColor = Color.FromArgb(205, 212, 215);//浅灰，用作边框
 
-            Pen borderPen = new Pen(new SolidBrush(Color.FromArgb(171, 187, 202)));//矩形边框
-            // A pen built from a brush has width 1, so with rect 0,0,100,30 the border sits at
+            Pen borderPen = new Pen(Color.FromArgb(171, 187, 202));//矩形边框
+            // The pen has width 1, so with rect 0,0,100,30 the border sits at
             // 1,1,98,28 and the fill at 2,2,96,26.
             int borderWidth = (int)borderPen.Width;
             Rectangle borderRect = new Rectangle(rect.Left + borderWidth, rect.Top + borderWidth, rect.Width - borderWidth * 2, rect.Height - borderWidth * 2);//按钮矩形边框的范围
@@ -43,7 +43,8 @@ namespace fendano.MyControl
                 // Alpha 20 keeps the normal fill nearly transparent, so whatever is behind the
                 // button shows through.
                 Color fillColor = Color.FromArgb(20, 203, 232, 246);
-                G.FillRectangle(new SolidBrush(fillColor), roundRect);
+                using (SolidBrush fill = new SolidBrush(fillColor))
+                    G.FillRectangle(fill, roundRect);
             }
             //按钮按下
             else if (btnStyle == buttonStyle.ButtonPressed)
@@ -52,7 +53,8 @@ namespace fendano.MyControl
                 ControlPaint.DrawBorder(G, borderRect, borderPen.Color, ButtonBorderStyle.Solid);
                 // Pressed fill uses alpha 160, darker than the alpha 100 used for hover, so the
                 // two states stay distinguishable.
-                G.FillRectangle(new SolidBrush(Color.FromArgb(160, 35, 174, 57)), roundRect);
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(160, 35, 174, 57)))
+                    G.FillRectangle(fill, roundRect);
             }
             //按钮是焦点
             else if (btnStyle == buttonStyle.ButtonFocuse)
@@ -65,14 +67,16 @@ namespace fendano.MyControl
             {
                 borderPen.Color = Color.FromArgb(200, 35, 174, 57);//将浅绿色变深，鼠标滑过效果
                 ControlPaint.DrawBorder(G, borderRect, borderPen.Color, ButtonBorderStyle.Solid);
-                G.FillRectangle(new SolidBrush(Color.FromArgb(100, 35, 174, 57)), roundRect);
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(100, 35, 174, 57)))
+                    G.FillRectangle(fill, roundRect);
             }
             //鼠标滑过按钮焦点
             else if (btnStyle == buttonStyle.ButtonFocuseAndMouseOver)
             {
                 borderPen.Color = Color.FromArgb(200, 35, 174, 57);//将浅绿色变深，鼠标滑过效果
                 ControlPaint.DrawBorder(G, borderRect, borderPen.Color, ButtonBorderStyle.Solid);
-                G.FillRectangle(new SolidBrush(Color.FromArgb(100, 35, 174, 57)), roundRect);
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(100, 35, 174, 57)))
+                    G.FillRectangle(fill, roundRect);
             }
             //按钮禁用
             else if (btnStyle == buttonStyle.Disabled)
@@ -81,6 +85,7 @@ namespace fendano.MyControl
                 ControlPaint.DrawBorder(G, borderRect, borderPen.Color, ButtonBorderStyle.Solid);
                 Brush disBrush = new SolidBrush(Color.FromArgb(60, 205, 212, 215));//浅灰，边框和矩形填充一样的颜色
                 G.FillRectangle(disBrush, roundRect);
+                disBrush.Dispose();
             }
 
 
@@ -103,8 +108,10 @@ namespace fendano.MyControl
                 tempCorlor = ForeColor;
             }
             // The +2 moves the text centre 1px down: Top 0 and Bottom 30 give y 16 instead of 15.
-            G.DrawString(text, font, new SolidBrush(tempCorlor), (rect.Left + rect.Right) / 2f, (rect.Top + 2 + rect.Bottom) / 2f, format);
+            using (SolidBrush textBrush = new SolidBrush(tempCorlor))
+                G.DrawString(text, font, textBrush, (rect.Left + rect.Right) / 2f, (rect.Top + 2 + rect.Bottom) / 2f, format);
 
+            format.Dispose();
             borderPen.Dispose();
         }
 
@@ -130,26 +137,34 @@ namespace fendano.MyControl
             Pen mypen = new Pen(Color.FromArgb(35, 174, 57), 1f);
             mypen.DashStyle = DashStyle.Solid;
 
-            // Hover and focus paint the same solid green; Pressed and Disabled match no branch and
-            // show only the white background.
-            if (btnStyle == buttonStyle.ButtonMouseOver || btnStyle == buttonStyle.ButtonFocuseAndMouseOver)
+            // Hover, focus and pressed paint the same solid green; Disabled paints grey, so the
+            // white text stays readable.
+            if (btnStyle == buttonStyle.ButtonMouseOver || btnStyle == buttonStyle.ButtonFocuseAndMouseOver || btnStyle == buttonStyle.ButtonPressed)
             {
+                sb.Dispose();
                 sb = new SolidBrush(Color.FromArgb(35, 174, 57));
                 g.DrawRectangle(mypen, Textrec);
-                g.FillRectangle(new SolidBrush(Color.FromArgb(35, 174, 57)), Textrec);
+                g.FillRectangle(sb, Textrec);
             }
             if (btnStyle == buttonStyle.ButtonFocuse || btnStyle == buttonStyle.ButtonFocuseAndMouseOver)
             {
                 g.DrawRectangle(mypen, Textrec);
-                g.FillRectangle(new SolidBrush(Color.FromArgb(35, 174, 57)), Textrec);
+                g.FillRectangle(sb, Textrec);
+            }
+            if (btnStyle == buttonStyle.Disabled)
+            {
+                using (SolidBrush disBrush = new SolidBrush(Color.FromArgb(205, 212, 215)))
+                    g.FillRectangle(disBrush, Textrec);
             }
             if (btnStyle == buttonStyle.ButtonNormal)
             {
                 // The 12px pen is centred on the rect edge, so the pale colour reaches about 6px
                 // outside rect on each side.
+                mypen.Dispose();
                 mypen = new Pen(Color.FromArgb(243, 251, 255), 12f);
                 g.DrawRectangle(mypen, Textrec);
-                g.FillRectangle(new SolidBrush(Color.FromArgb(243, 251, 255)), Textrec);
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(243, 251, 255)))
+                    g.FillRectangle(fill, Textrec);
             }
 
             g.SmoothingMode = SmoothingMode.Default;
@@ -159,13 +174,18 @@ namespace fendano.MyControl
             Text = Text.Replace("&", "");
             // Only the normal state draws green text on the pale fill; every other state draws
             // white text.
-            if (btnStyle == buttonStyle.ButtonNormal)
+            using (Font font = new Font("宋体", 9f, FontStyle.Bold))
             {
-                g.DrawString(Text, new Font("宋体", 9f, FontStyle.Bold), new SolidBrush(backColor), (rect.Left + rect.Right) / 2f, (rect.Top + 2 + rect.Bottom) / 2f, format);
-            }
-            else
-            {
-                g.DrawString(Text, new Font("宋体", 9f, FontStyle.Bold), new SolidBrush(foreColor), (rect.Left + rect.Right) / 2f, (rect.Top + 2 + rect.Bottom) / 2f, format);
+                if (btnStyle == buttonStyle.ButtonNormal)
+                {
+                    using (SolidBrush textBrush = new SolidBrush(backColor))
+                        g.DrawString(Text, font, textBrush, (rect.Left + rect.Right) / 2f, (rect.Top + 2 + rect.Bottom) / 2f, format);
+                }
+                else
+                {
+                    using (SolidBrush textBrush = new SolidBrush(foreColor))
+                        g.DrawString(Text, font, textBrush, (rect.Left + rect.Right) / 2f, (rect.Top + 2 + rect.Bottom) / 2f, format);
+                }
             }
 
             format.Dispose();
