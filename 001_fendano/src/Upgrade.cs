@@ -172,7 +172,9 @@ namespace fendano
             si.Arguments = args;
             si.WindowStyle = ProcessWindowStyle.Hidden;
             si.UseShellExecute = true;
-            Process.Start(si);
+            using (Process.Start(si))
+            {
+            }
         }
 
         static int GetCode(string FileNameTag)
