@@ -60,11 +60,7 @@ namespace fendano.Tests
             string answer = TestEnv.ProxyGet(port, "http://127.0.0.1:" + origin + "/a.txt");
             Assert.EndsWith("\r\n\r\na badword", answer);
 
-            System.Net.Sockets.TcpListener closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            closed.Start();
-            int refused = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
-            closed.Stop();
-            Assert.Contains("502", TestEnv.ProxyGet(port, "http://127.0.0.1:" + refused + "/").Substring(0, 16));
+            Assert.Contains("502", TestEnv.ProxyGet(port, "http://127.0.0.1:" + TestEnv.FreePort() + "/").Substring(0, 16));
         }
 
         [Fact]
@@ -158,10 +154,7 @@ namespace fendano.Tests
         [Fact]
         public void WebServerServesAgainAfterStopAndStart()
         {
-            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestEnv.FreePort();
             HttpServer server = new HttpServer();
             Assert.True(server.Start(port));
             server.Stop();

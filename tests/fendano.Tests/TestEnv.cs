@@ -104,12 +104,21 @@ namespace fendano.Tests
             return Serve(bodies, contentType);
         }
 
-        public static int Serve(Dictionary<string, byte[]> pages, string contentType)
+        /// <summary>
+        /// A port on 127.0.0.1 that nothing listens on.
+        /// </summary>
+        public static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
+            return port;
+        }
+
+        public static int Serve(Dictionary<string, byte[]> pages, string contentType)
+        {
+            int port = FreePort();
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://*:" + port + "/");
             listener.Start();

@@ -175,18 +175,8 @@ namespace fendano.MyControl
             // Only the normal state draws green text on the pale fill; every other state draws
             // white text.
             using (Font font = new Font("宋体", 9f, FontStyle.Bold))
-            {
-                if (btnStyle == buttonStyle.ButtonNormal)
-                {
-                    using (SolidBrush textBrush = new SolidBrush(backColor))
-                        g.DrawString(Text, font, textBrush, (rect.Left + rect.Right) / 2f, (rect.Top + 2 + rect.Bottom) / 2f, format);
-                }
-                else
-                {
-                    using (SolidBrush textBrush = new SolidBrush(foreColor))
-                        g.DrawString(Text, font, textBrush, (rect.Left + rect.Right) / 2f, (rect.Top + 2 + rect.Bottom) / 2f, format);
-                }
-            }
+            using (SolidBrush textBrush = new SolidBrush(btnStyle == buttonStyle.ButtonNormal ? backColor : foreColor))
+                g.DrawString(Text, font, textBrush, (rect.Left + rect.Right) / 2f, (rect.Top + 2 + rect.Bottom) / 2f, format);
 
             format.Dispose();
             mypen.Dispose();
