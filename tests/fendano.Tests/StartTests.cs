@@ -18,7 +18,7 @@ namespace fendano.Tests
         public StartTests()
         {
             Copy(TestEnv.Dir, folder);
-            File.WriteAllText(Path.Combine(folder, "Setup.ini"), File.ReadAllText(Path.Combine(TestEnv.Dir, "..", "..", "..", "..", "..", "001_fendano", "src", "Setup.ini")));
+            File.WriteAllText(Path.Combine(folder, "Setup.ini"), File.ReadAllText(Path.Combine(TestEnv.Dir, "..", "..", "..", "..", "..", "src", "fendano", "Setup.ini")));
             File.Delete(Path.Combine(folder, "www", "proxy.pac"));
             File.Delete(Path.Combine(folder, "www", "js_inject", "param.js"));
             program = Run("");
