@@ -125,7 +125,7 @@ namespace fendano
             }
             set
             {
-                INI.WriteIni("Setup", "HotkeyValue", value.ToString(), SetupFileName);
+                INI.WriteIni("Setup", "HotkeyValue", value, SetupFileName);
             }
         }
 
@@ -135,11 +135,7 @@ namespace fendano
             {
                 string value = INI.ReadIni("Setup", "Locked");
                 bool b = false;
-                if (value == "")
-                {
-                    b = false;
-                }
-                else
+                if (value != "")
                 {
                     b = bool.Parse(value);
                 }
@@ -158,11 +154,7 @@ namespace fendano
 
                 string value = INI.ReadIni("Setup", "AutoCheckUpdate");
                 bool b = false;
-                if (value == "")
-                {
-                    b = false;
-                }
-                else
+                if (value != "")
                 {
                     b = bool.Parse(value);
                 }
@@ -384,8 +376,7 @@ namespace fendano
 
         public static bool GetAutoStart()
         {
-            string key = "";
-            key = RunKey();
+            string key = RunKey();
             //注册表HKEY_LOCAL_MACHINE，如果不存在则新建
             object o;
             using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(key))

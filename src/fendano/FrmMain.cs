@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using fendano;
 using System.Threading;
 using fendano.MyControl;
 using fendano.Tools;
@@ -120,8 +119,7 @@ namespace fendano
         /// </summary>
         private void NormalMode()
         {
-            Color back = Color.FromArgb(35, 174, 57);
-            panelNavigate.BackColor = back;
+            panelNavigate.BackColor = Color.FromArgb(35, 174, 57);
             panelNavigate.Size = new Size(898, 47);
             panelNavigate.BackgroundImage = null;
             picTitle.Visible = true;
@@ -274,7 +272,7 @@ namespace fendano
             p.EnableRaisingEvents = true;
             p.Exited += new EventHandler(p_Exited);
 
-            p.StartInfo.FileName = Application.StartupPath + string.Format("\\{0}.exe", "SafeGuard");
+            p.StartInfo.FileName = Application.StartupPath + "\\SafeGuard.exe";
             if (!File.Exists(p.StartInfo.FileName))
             {
                 MessageBox.Show("程序损坏，请重新安装程序！", "提示",
@@ -338,7 +336,7 @@ namespace fendano
         {
             this.Invoke(new MethodInvoker(() =>
                 {
-                    byte[] bytes = (sender as byte[]);
+                    byte[] bytes = sender as byte[];
                     string buffer = Encoding.Default.GetString(bytes);
                     if (buffer == "Exit")
                     {

@@ -159,9 +159,9 @@ namespace fendano
                     int num;
                     // Copies in 4096-byte chunks, so a 10000-byte file takes three reads of 4096,
                     // 4096 and 1808 bytes.
-                    while ((num = stream.Read(buffer, 0, 0x1000)) != 0)
+                    while ((num = stream.Read(buffer, 0, buffer.Length)) != 0)
                     {
-                        context.Response.OutputStream.Write(buffer, 0, num);
+                        response.OutputStream.Write(buffer, 0, num);
                     }
                     response.Close();
                     stream.Close();
@@ -181,9 +181,8 @@ namespace fendano
         /// </summary>
         private string GetContentType(string fileExtention)
         {
-            string str = fileExtention;
             // The match is case-sensitive, so ".PNG" falls through to application/octet-stream.
-            switch (str)
+            switch (fileExtention)
             {
                 case ".bmp":
                     return "application/x-bmp";

@@ -53,7 +53,7 @@ namespace fendano
                 StringBuilder temp = new StringBuilder(255);
                 // Values longer than 254 characters are cut off; a missing section or key gives an
                 // empty string.
-                GetPrivateProfileString(section, key, "", temp, 255, filePath);
+                GetPrivateProfileString(section, key, "", temp, temp.Capacity, filePath);
                 return temp.ToString();
             }
             else

@@ -121,7 +121,6 @@ namespace fendano
             string white_fix = @"//FENDANOWhiteList";
 
             StringBuilder sb = new StringBuilder();
-            int i = 0;
 
             // Localhost, HTTPS and FTP bypass the proxy. Whitelisted entries also go direct,
             // matched by substring against the whole URL, so "abc.com" also matches "xabc.com".
@@ -133,9 +132,7 @@ namespace fendano
 
             foreach (string host in CONFIG.white_domain)
             {
-                string item = host;
-                sb.AppendFormat("else if (url.indexOf(\"{0}\") != -1)【\r\nreturn 'DIRECT';】\r\n", item);
-                i++;
+                sb.AppendFormat("else if (url.indexOf(\"{0}\") != -1)【\r\nreturn 'DIRECT';】\r\n", host);
             }
 
 
@@ -176,7 +173,7 @@ namespace fendano
             int start = 0;
             while (true)
             {
-                start = host.IndexOf(".", start); ;
+                start = host.IndexOf(".", start);
 
                 if (start == -1)
                     break;

@@ -181,7 +181,7 @@ fendano_data.no_img='{10}';
         {
             // The seed is truncated to an int. Two calls within the same tick produce the same
             // sequence.
-            Random r = new Random((int)(DateTime.Now.Ticks));
+            Random r = new Random((int)DateTime.Now.Ticks);
             int[] arrNum = new int[num];  //声明返回的数组
             for (int i = 0; i < num; i++) arrNum[i] = minValue - 1;
             int tmp = 0;          //中转
@@ -206,8 +206,7 @@ fendano_data.no_img='{10}';
                 {
                     if (jiese_tips != "")
                         jiese_tips += ",";
-                    string s = Get_Tips(Config.xiushen_tips);
-                    jiese_tips += s;
+                    jiese_tips += Get_Tips(Config.xiushen_tips);
                 }
 
                 string[] StrArr = jiese_tips.Split(new char[] { ',' });
@@ -275,7 +274,6 @@ fendano_data.no_img='{10}';
                     number = count;
 
                 StringBuilder sb = new StringBuilder();
-                Random rnd = new Random((int)(DateTime.Now.Ticks));
                 int[] _rnd = getRandomNum(number, 0, str_Lines.Length);
                 // Sorting keeps the picked tips in their original file order. Only which tips
                 // appear is random.

@@ -118,8 +118,7 @@ namespace fendano
             }
             else
             {
-                Version ver = new Version(v);
-                MyUpdateInfo.Version = ver;
+                MyUpdateInfo.Version = new Version(v);
             }
             MyUpdateInfo.UpdateTime = INI.ReadIni("UpdateInfo", "UpdateTime", fileName);
             MyUpdateInfo.UpdateApp = INI.ReadIni("UpdateInfo", "UpdateApp", fileName);

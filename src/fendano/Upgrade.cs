@@ -51,8 +51,7 @@ namespace fendano
                                         FileName = FileName.Replace(".txt", ".dat");
                                         b = true;
                                     }
-                                    bool blnStatus = false;
-                                    blnStatus = WebDownload.DownLoadFile(TempDatas[4], FileName);
+                                    bool blnStatus = WebDownload.DownLoadFile(TempDatas[4], FileName);
                                     failed |= !blnStatus;
                                     if (blnStatus)
                                     {
@@ -109,8 +108,7 @@ namespace fendano
                                     FileName = FileName.Replace(".txt", ".dat");
                                     b = true;
                                 }
-                                bool blnStatus = false;
-                                blnStatus = WebDownload.DownLoadFile(TempDatas[4], FileName);
+                                bool blnStatus = WebDownload.DownLoadFile(TempDatas[4], FileName);
                                 failed |= !blnStatus;
                                 if (blnStatus)
                                 {
@@ -165,11 +163,9 @@ namespace fendano
 
         static void Extract(string zipFileName)
         {
-            string App =  Path.Combine(AppDomain.CurrentDomain.BaseDirectory,"source\\7z.exe");
             ProcessStartInfo si = new ProcessStartInfo();
-            si.FileName = App;
-            string args = string.Format(" e \"{0}\" -o\"{1}\" -y", zipFileName,Path.GetDirectoryName(zipFileName));
-            si.Arguments = args;
+            si.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,"source\\7z.exe");
+            si.Arguments = string.Format(" e \"{0}\" -o\"{1}\" -y", zipFileName,Path.GetDirectoryName(zipFileName));
             si.WindowStyle = ProcessWindowStyle.Hidden;
             si.UseShellExecute = true;
             using (Process.Start(si))

@@ -3,7 +3,6 @@ using System.Text;
 using System.Net;
 using System.Windows.Forms;
 using System.IO;
-using fendano;
 
 namespace fendano
 {

@@ -21,10 +21,9 @@ namespace fendano.MyControl
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            Rectangle paintArea = e.ClipRectangle;
             // Always the whole control, ignoring the clip region: an 80×30 button paints into (0,
             // 0, 79, 28).
-            paintArea = new Rectangle(0, 0, this.Width - 1, this.Height - 2);
+            Rectangle paintArea = new Rectangle(0, 0, this.Width - 1, this.Height - 2);
             if (Checked)
                 Util_GDI.DrawRoundButton(this.Text, g, paintArea, buttonStyle.ButtonMouseOver);
             else

@@ -52,8 +52,6 @@ namespace fendano.MyControl
 
             if (this.Checked)
             {
-                Pen pen = new Pen(Color.FromArgb(35, 174, 57), 2);
-                pen.Dispose();
                 // Gives an 8×8 filled dot at offset 2 inside the ring. The size is restored so the
                 // hover ring matches the outer circle.
                 rect.Inflate(-2, -2);

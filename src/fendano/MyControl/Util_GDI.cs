@@ -22,8 +22,6 @@ namespace fendano.MyControl
         /// <param name="ForeColor">颜色</param>
         public static void DrawButton(string text, Graphics g, Rectangle rect, buttonStyle btnStyle, Font font, Color ForeColor)
         {
-            Graphics G = g;
-
             Color backColor = Color.FromArgb(35, 174, 57);//浅绿
             Color disbackColor = Color.FromArgb(205, 212, 215);//浅灰，用作边框
 
@@ -35,7 +33,7 @@ namespace fendano.MyControl
             Rectangle roundRect = new Rectangle(rect.Left + borderWidth * 2, rect.Top + borderWidth * 2, rect.Width - borderWidth * 4, rect.Height - borderWidth * 4);//按钮的范围
 
             //绘制按钮的边框
-            ControlPaint.DrawBorder(G, borderRect, Color.FromArgb(171, 187, 202), ButtonBorderStyle.Solid);
+            ControlPaint.DrawBorder(g, borderRect, Color.FromArgb(171, 187, 202), ButtonBorderStyle.Solid);
 
             //按钮未按下
             if (btnStyle == buttonStyle.ButtonNormal)
@@ -44,53 +42,53 @@ namespace fendano.MyControl
                 // button shows through.
                 Color fillColor = Color.FromArgb(20, 203, 232, 246);
                 using (SolidBrush fill = new SolidBrush(fillColor))
-                    G.FillRectangle(fill, roundRect);
+                    g.FillRectangle(fill, roundRect);
             }
             //按钮按下
             else if (btnStyle == buttonStyle.ButtonPressed)
             {
                 borderPen.Color = Color.FromArgb(200, 35, 174, 57);//将浅绿色变深，按钮按下效果
-                ControlPaint.DrawBorder(G, borderRect, borderPen.Color, ButtonBorderStyle.Solid);
+                ControlPaint.DrawBorder(g, borderRect, borderPen.Color, ButtonBorderStyle.Solid);
                 // Pressed fill uses alpha 160, darker than the alpha 100 used for hover, so the
                 // two states stay distinguishable.
                 using (SolidBrush fill = new SolidBrush(Color.FromArgb(160, 35, 174, 57)))
-                    G.FillRectangle(fill, roundRect);
+                    g.FillRectangle(fill, roundRect);
             }
             //按钮是焦点
             else if (btnStyle == buttonStyle.ButtonFocuse)
             {
                 //绘制按钮的边框
-                ControlPaint.DrawBorder(G, borderRect, backColor, ButtonBorderStyle.Solid);
+                ControlPaint.DrawBorder(g, borderRect, backColor, ButtonBorderStyle.Solid);
             }
             //鼠标滑过按钮
             else if (btnStyle == buttonStyle.ButtonMouseOver)
             {
                 borderPen.Color = Color.FromArgb(200, 35, 174, 57);//将浅绿色变深，鼠标滑过效果
-                ControlPaint.DrawBorder(G, borderRect, borderPen.Color, ButtonBorderStyle.Solid);
+                ControlPaint.DrawBorder(g, borderRect, borderPen.Color, ButtonBorderStyle.Solid);
                 using (SolidBrush fill = new SolidBrush(Color.FromArgb(100, 35, 174, 57)))
-                    G.FillRectangle(fill, roundRect);
+                    g.FillRectangle(fill, roundRect);
             }
             //鼠标滑过按钮焦点
             else if (btnStyle == buttonStyle.ButtonFocuseAndMouseOver)
             {
                 borderPen.Color = Color.FromArgb(200, 35, 174, 57);//将浅绿色变深，鼠标滑过效果
-                ControlPaint.DrawBorder(G, borderRect, borderPen.Color, ButtonBorderStyle.Solid);
+                ControlPaint.DrawBorder(g, borderRect, borderPen.Color, ButtonBorderStyle.Solid);
                 using (SolidBrush fill = new SolidBrush(Color.FromArgb(100, 35, 174, 57)))
-                    G.FillRectangle(fill, roundRect);
+                    g.FillRectangle(fill, roundRect);
             }
             //按钮禁用
             else if (btnStyle == buttonStyle.Disabled)
             {
                 borderPen.Color = disbackColor;
-                ControlPaint.DrawBorder(G, borderRect, borderPen.Color, ButtonBorderStyle.Solid);
+                ControlPaint.DrawBorder(g, borderRect, borderPen.Color, ButtonBorderStyle.Solid);
                 Brush disBrush = new SolidBrush(Color.FromArgb(60, 205, 212, 215));//浅灰，边框和矩形填充一样的颜色
-                G.FillRectangle(disBrush, roundRect);
+                g.FillRectangle(disBrush, roundRect);
                 disBrush.Dispose();
             }
 
 
             // This smoothing mode is set on the caller's Graphics and stays set after returning.
-            G.SmoothingMode = SmoothingMode.Default;
+            g.SmoothingMode = SmoothingMode.Default;
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
@@ -98,18 +96,14 @@ namespace fendano.MyControl
             // literally; text must not be null.
             text = text.Replace("&", "");
 
-            Color tempCorlor = ForeColor;
+            Color textColor = ForeColor;
             if (btnStyle == buttonStyle.Disabled)
             {
-                tempCorlor = disbackColor;
-            }
-            else
-            {
-                tempCorlor = ForeColor;
+                textColor = disbackColor;
             }
             // The +2 moves the text centre 1px down: Top 0 and Bottom 30 give y 16 instead of 15.
-            using (SolidBrush textBrush = new SolidBrush(tempCorlor))
-                G.DrawString(text, font, textBrush, (rect.Left + rect.Right) / 2f, (rect.Top + 2 + rect.Bottom) / 2f, format);
+            using (SolidBrush textBrush = new SolidBrush(textColor))
+                g.DrawString(text, font, textBrush, (rect.Left + rect.Right) / 2f, (rect.Top + 2 + rect.Bottom) / 2f, format);
 
             format.Dispose();
             borderPen.Dispose();
@@ -131,30 +125,27 @@ namespace fendano.MyControl
             // lost.
             g.Clear(Color.White);//背景假透明，设置白色背景
             g.SmoothingMode = SmoothingMode.HighQuality;
-            Rectangle Textrec = rect;
 
-            SolidBrush sb = new SolidBrush(Color.FromArgb(35, 174, 57));
-            Pen mypen = new Pen(Color.FromArgb(35, 174, 57), 1f);
+            SolidBrush sb = new SolidBrush(backColor);
+            Pen mypen = new Pen(backColor, 1f);
             mypen.DashStyle = DashStyle.Solid;
 
             // Hover, focus and pressed paint the same solid green; Disabled paints grey, so the
             // white text stays readable.
             if (btnStyle == buttonStyle.ButtonMouseOver || btnStyle == buttonStyle.ButtonFocuseAndMouseOver || btnStyle == buttonStyle.ButtonPressed)
             {
-                sb.Dispose();
-                sb = new SolidBrush(Color.FromArgb(35, 174, 57));
-                g.DrawRectangle(mypen, Textrec);
-                g.FillRectangle(sb, Textrec);
+                g.DrawRectangle(mypen, rect);
+                g.FillRectangle(sb, rect);
             }
             if (btnStyle == buttonStyle.ButtonFocuse || btnStyle == buttonStyle.ButtonFocuseAndMouseOver)
             {
-                g.DrawRectangle(mypen, Textrec);
-                g.FillRectangle(sb, Textrec);
+                g.DrawRectangle(mypen, rect);
+                g.FillRectangle(sb, rect);
             }
             if (btnStyle == buttonStyle.Disabled)
             {
                 using (SolidBrush disBrush = new SolidBrush(Color.FromArgb(205, 212, 215)))
-                    g.FillRectangle(disBrush, Textrec);
+                    g.FillRectangle(disBrush, rect);
             }
             if (btnStyle == buttonStyle.ButtonNormal)
             {
@@ -162,9 +153,9 @@ namespace fendano.MyControl
                 // outside rect on each side.
                 mypen.Dispose();
                 mypen = new Pen(Color.FromArgb(243, 251, 255), 12f);
-                g.DrawRectangle(mypen, Textrec);
+                g.DrawRectangle(mypen, rect);
                 using (SolidBrush fill = new SolidBrush(Color.FromArgb(243, 251, 255)))
-                    g.FillRectangle(fill, Textrec);
+                    g.FillRectangle(fill, rect);
             }
 
             g.SmoothingMode = SmoothingMode.Default;
