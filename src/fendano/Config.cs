@@ -18,13 +18,13 @@ namespace fendano
         public static string web_danger_domain_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\danger_domain.dat");
         public static string web_white_domain_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\white_domain.dat");
         public static string web_word_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\word.dat");
-        public static string DLFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\LocalProxy.exe");
-        public static string ShowHuFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\反黄之盾守护进程.exe");
+        public static string ProxyFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\LocalProxy.exe");
+        public static string GuardFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\反黄之盾守护进程.exe");
         public static string ProxyServerName = String.Empty;
         public static string web_strict_word_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\strict_word.dat");
         public static string web_white_word_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\white_word.dat");
-        public static string filterImage = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\filter_image.dat");
-        public static string DLConfigFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\LocalProxy.ini");
+        public static string web_filter_image_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\filter_image.dat");
+        public static string ProxyConfigFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\LocalProxy.ini");
         public static string ProxyPacFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"www\proxy.pac");
         public static string TotalUrl = WebSite + "/total.html";
 
@@ -289,17 +289,17 @@ namespace fendano
             {
                 if (File.Exists(FileName))
                 {
-                    StringBuilder newtxt = new StringBuilder();
-                    string[] iparray = File.ReadAllLines(FileName, Encoding.UTF8);
-                    foreach (string ip in iparray)
+                    StringBuilder text = new StringBuilder();
+                    string[] lines = File.ReadAllLines(FileName, Encoding.UTF8);
+                    foreach (string line in lines)
                     {
-                        string i = ip.Trim();
-                        if (i != "" && i != "\r\n")
+                        string trimmed = line.Trim();
+                        if (trimmed != "" && trimmed != "\r\n")
                         {
-                            newtxt.AppendFormat("{0}\r\n", i);
+                            text.AppendFormat("{0}\r\n", trimmed);
                         }
                     }
-                    return newtxt.ToString();
+                    return text.ToString();
                 }
                 else
                 {

@@ -856,11 +856,11 @@ namespace fendano
             if (Config.KidsMode & Mode == SoftModes.戒色模式)
             {
                 notifyIcon1.Icon = Properties.Resources.Kids;
-                INI.WriteIni("Option", "child_mode", "1", Config.DLConfigFileName);
+                INI.WriteIni("Option", "child_mode", "1", Config.ProxyConfigFileName);
             }
             else
             {
-                INI.WriteIni("Option", "child_mode", "0", Config.DLConfigFileName);
+                INI.WriteIni("Option", "child_mode", "0", Config.ProxyConfigFileName);
                 notifyIcon1.Icon = Properties.Resources.fendano;
             }
             ScriptInjector.GenerateJS();
@@ -974,14 +974,14 @@ namespace fendano
             CheckProxyTimer.Start();
             // In kids mode the 戒色-mode calendar option is ignored. The calendar then shows only
             // when the SKCalendar mode is on.
-            bool OtherJiesePropaganda = Config.GetMode(Modes.jiese_SKCalendar);
+            bool jieseCalendar = Config.GetMode(Modes.jiese_SKCalendar);
             if (Config.KidsMode)
             {
-                OtherJiesePropaganda = false;
+                jieseCalendar = false;
             }
-            bool IsJieSeModel = Mode == SoftModes.戒色模式;
+            bool isJieSeMode = Mode == SoftModes.戒色模式;
 
-            if (Config.GetMode(fendano.Modes.SKCalendar) || (IsJieSeModel && OtherJiesePropaganda))
+            if (Config.GetMode(fendano.Modes.SKCalendar) || (isJieSeMode && jieseCalendar))
             {
                 toolsPanel.ShowSKCalendar();
             }

@@ -179,10 +179,10 @@ namespace fendano
         /// <summary>
         /// 根据请求的文件适应相应的序列化格式
         /// </summary>
-        private string GetContentType(string fileExtention)
+        private string GetContentType(string fileExtension)
         {
             // The match is case-sensitive, so ".PNG" falls through to application/octet-stream.
-            switch (fileExtention)
+            switch (fileExtension)
             {
                 case ".bmp":
                     return "application/x-bmp";

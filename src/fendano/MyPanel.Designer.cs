@@ -151,7 +151,7 @@ namespace fendano
             this.Controls.Add(this.label1);
             this.Name = "MyPanel";
             this.Size = new System.Drawing.Size(194, 520);
-            this.Load += new System.EventHandler(this.UserControl1_Load);
+            this.Load += new System.EventHandler(this.MyPanel_Load);
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
 

@@ -10,12 +10,12 @@ namespace fendano
             InitializeComponent();
         }
 
-        private void UserControl1_Load(object sender, EventArgs e)
+        private void MyPanel_Load(object sender, EventArgs e)
         {
             // Only buttons placed directly in panel1 get the handler.
-            foreach (Control flow in panel1.Controls)
+            foreach (Control control in panel1.Controls)
             {
-                fendano.MyControl.PanelButton pb = flow as fendano.MyControl.PanelButton;
+                fendano.MyControl.PanelButton pb = control as fendano.MyControl.PanelButton;
                 if (pb != null)
                 {
                     pb.Click += button_Click;
@@ -25,9 +25,9 @@ namespace fendano
 
         private void button_Click(object sender, EventArgs e)
         {
-            foreach (Control flow in panel1.Controls)
+            foreach (Control control in panel1.Controls)
             {
-                fendano.MyControl.PanelButton pb = flow as fendano.MyControl.PanelButton;
+                fendano.MyControl.PanelButton pb = control as fendano.MyControl.PanelButton;
                 if (pb != null)
                 {
                     pb.Checked = false;

@@ -23,12 +23,12 @@ namespace fendano
             Error=4
         }
 
-        private const string Update_DL = "http://fendano_soft_update.com";
-        private const string Pause_DL = "http://fendano_soft_pause.com";
-        private const string Resume_DL = "http://fendano_soft_resume.com";
+        private const string Update_Proxy = "http://fendano_soft_update.com";
+        private const string Pause_Proxy = "http://fendano_soft_pause.com";
+        private const string Resume_Proxy = "http://fendano_soft_resume.com";
         private const string Auto_Start = "http://fendano_soft_set_auto_start.com";
         private const string Not_AutoStart = "http://fendano_soft_set_not_auto_start.com";
-        private const string ping_DL = "http://fendano_soft_ping.com";
+        private const string ping_Proxy = "http://fendano_soft_ping.com";
 
         private static ProxyGateway.IEProxy ie = new IEProxy();
 
@@ -118,7 +118,7 @@ namespace fendano
         /// </summary>
         private static void GeneratePAC()
         {
-            string white_fix = @"//FENDANOWhiteList";
+            string white_marker = @"//FENDANOWhiteList";
 
             StringBuilder sb = new StringBuilder();
 
@@ -152,7 +152,7 @@ namespace fendano
                 string s = File.ReadAllText(file, Encoding.Default);
 
                 // The marker line in the template is replaced with the generated rules.
-                s = s.Replace(white_fix, sb.ToString());
+                s = s.Replace(white_marker, sb.ToString());
 
                 try
                 {
@@ -364,7 +364,7 @@ namespace fendano
             try
             {
                 string[] ln = { "\r\n" };
-                string fix = Config.ReadFile(Config.filterImage);
+                string fix = Config.ReadFile(Config.web_filter_image_FileName);
 
                 List<string> imagelist = new List<string>();
                 StringBuilder sb = new StringBuilder();

@@ -15,7 +15,7 @@ namespace fendano
         private static string jiese_tips = string.Empty;
         private static string black_tieba = string.Empty;
 
-        private static char[] ch = { '\r', '\n' };
+        private static char[] lineBreaks = { '\r', '\n' };
 
         public static bool InitOK { get; set; }
 
@@ -84,7 +84,7 @@ fendano_data.no_img='{10}';
                 c = c + Config.xiushen_tips;
             // Splitting on both '\r' and '\n' with RemoveEmptyEntries turns "\r\n" pairs and blank
             // lines into no entries.
-            string[] data = c.Split(ch, StringSplitOptions.RemoveEmptyEntries);
+            string[] data = c.Split(lineBreaks, StringSplitOptions.RemoveEmptyEntries);
             Fiddler.CONFIG.WebTips.AddRange(data);
         }
 
@@ -94,7 +94,7 @@ fendano_data.no_img='{10}';
             // removal below would throw on an empty builder.
             if (Config.black_tieba == "") { black_tieba = ""; return; }
             //读取贴吧黑名单
-            string[] str_Lines = Config.black_tieba.Split(ch, StringSplitOptions.RemoveEmptyEntries);
+            string[] str_Lines = Config.black_tieba.Split(lineBreaks, StringSplitOptions.RemoveEmptyEntries);
             StringBuilder sb = new StringBuilder();
             string str;
             foreach (string item in str_Lines)
@@ -128,7 +128,7 @@ fendano_data.no_img='{10}';
 
                 if (fix != "")
                 {
-                    string[] str_Lines = fix.Split(ch, StringSplitOptions.RemoveEmptyEntries);
+                    string[] str_Lines = fix.Split(lineBreaks, StringSplitOptions.RemoveEmptyEntries);
                     string str;
                     foreach (string item in str_Lines)
                     {
@@ -140,7 +140,7 @@ fendano_data.no_img='{10}';
 
                 if (dynamic != "")
                 {
-                    string[] str_Lines = dynamic.Split(ch, StringSplitOptions.RemoveEmptyEntries);
+                    string[] str_Lines = dynamic.Split(lineBreaks, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string item in str_Lines)
                     {
                         if (item != "")
@@ -266,7 +266,7 @@ fendano_data.no_img='{10}';
             {
                 if (Content == "") return "";
 
-                string[] str_Lines = Content.Split(ch, StringSplitOptions.RemoveEmptyEntries);
+                string[] str_Lines = Content.Split(lineBreaks, StringSplitOptions.RemoveEmptyEntries);
                 //获取随机取20个还是原总数
                 int number = 20;
                 int count = str_Lines.Length;

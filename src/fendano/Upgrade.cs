@@ -45,17 +45,17 @@ namespace fendano
                                         di.Create();
                                     }
                                     FileName = FileName + "tmp";
-                                    bool b = false;
+                                    bool webFile = false;
                                     if (FileName.IndexOf("web_file") > 0)
                                     {
                                         FileName = FileName.Replace(".txt", ".dat");
-                                        b = true;
+                                        webFile = true;
                                     }
                                     bool blnStatus = WebDownload.DownLoadFile(TempDatas[4], FileName);
                                     failed |= !blnStatus;
                                     if (blnStatus)
                                     {
-                                        if (b)
+                                        if (webFile)
                                         {
                                             string[] tempFile = File.ReadAllLines(FileName);
                                             StringBuilder sb = new StringBuilder();
@@ -102,17 +102,17 @@ namespace fendano
                                     di.Create();
                                 }
                                 FileName = FileName + "tmp";
-                                bool b = false;
+                                bool webFile = false;
                                 if (FileName.IndexOf("web_file") > 0)
                                 {
                                     FileName = FileName.Replace(".txt", ".dat");
-                                    b = true;
+                                    webFile = true;
                                 }
                                 bool blnStatus = WebDownload.DownLoadFile(TempDatas[4], FileName);
                                 failed |= !blnStatus;
                                 if (blnStatus)
                                 {
-                                    if (b)
+                                    if (webFile)
                                     {
                                         string[] tempFile = File.ReadAllLines(FileName);
                                         StringBuilder sb = new StringBuilder();

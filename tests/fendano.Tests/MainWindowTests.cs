@@ -19,18 +19,18 @@ namespace fendano.Tests
             using (FrmMain frm = new FrmMain())
             {
                 TestEnv.Click(TestEnv.Field<ToolStripMenuItem>(frm, "戒色模式JToolStripMenuItem"));
-                Assert.Equal("1", INI.ReadIni("Option", "child_mode", Config.DLConfigFileName));
+                Assert.Equal("1", INI.ReadIni("Option", "child_mode", Config.ProxyConfigFileName));
                 Assert.Contains("fendano_data.jiese_tips_mode='on';", Config.js);
                 Assert.True(TestEnv.Field<ToolStripMenuItem>(frm, "toolStripMenuItem4").Checked);
 
                 TestEnv.Click(TestEnv.Field<ToolStripMenuItem>(frm, "toolStripMenuItem5"));
-                Assert.Equal("0", INI.ReadIni("Option", "child_mode", Config.DLConfigFileName));
+                Assert.Equal("0", INI.ReadIni("Option", "child_mode", Config.ProxyConfigFileName));
                 Assert.Contains("fendano_data.jiese_tips_mode='on';", Config.js);
                 Assert.True(TestEnv.Field<ToolStripMenuItem>(frm, "修身模式BToolStripMenuItem").Checked);
                 Assert.False(TestEnv.Field<ToolStripMenuItem>(frm, "toolStripMenuItem4").Checked);
 
                 TestEnv.Click(TestEnv.Field<ToolStripMenuItem>(frm, "普通模式PToolStripMenuItem"));
-                Assert.Equal("0", INI.ReadIni("Option", "child_mode", Config.DLConfigFileName));
+                Assert.Equal("0", INI.ReadIni("Option", "child_mode", Config.ProxyConfigFileName));
                 Assert.Contains("fendano_data.jiese_tips_mode='off';", Config.js);
             }
         }

@@ -44,13 +44,13 @@ namespace fendano.MyControl
             switch (this.CheckState)
             {
                 case CheckState.Checked:
-                    Pen blue = new Pen(Color.FromArgb(35, 174, 57), 2);
+                    Pen checkPen = new Pen(Color.FromArgb(35, 174, 57), 2);
                     g.SmoothingMode = SmoothingMode.AntiAlias;
-                    g.DrawLines(blue, new Point[] {  
+                    g.DrawLines(checkPen, new Point[] {  
                     new Point(rect.X+2,rect.Y+6),  
                     new Point(rect.X+5,rect.Y+9),  
                     new Point(rect.X+9,rect.Y+3), });
-                    blue.Dispose();
+                    checkPen.Dispose();
                     g.SmoothingMode = SmoothingMode.Default;
                     break;
                 case CheckState.Indeterminate:
