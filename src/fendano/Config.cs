@@ -13,19 +13,19 @@ namespace fendano
     {
         public static string XiuShenURL="http://shield-service.example/cms/ggg/regest.php";
         public static string JieSeURL = "http://shield-service.example/cms/chijie/jiese.php?m=Moshi&a=jsms";
-        public static string web_black_domain_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\black_domain.dat");
-        public static string web_black_url_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\black_url.dat");
-        public static string web_danger_domain_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\danger_domain.dat");
-        public static string web_white_domain_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\white_domain.dat");
-        public static string web_word_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\word.dat");
-        public static string ProxyFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\LocalProxy.exe");
-        public static string GuardFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\反黄之盾守护进程.exe");
+        public static string web_black_domain_FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\black_domain.dat");
+        public static string web_black_url_FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\black_url.dat");
+        public static string web_danger_domain_FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\danger_domain.dat");
+        public static string web_white_domain_FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\white_domain.dat");
+        public static string web_word_FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\word.dat");
+        public static string ProxyFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\LocalProxy.exe");
+        public static string GuardFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\反黄之盾守护进程.exe");
         public static string ProxyServerName = String.Empty;
-        public static string web_strict_word_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\strict_word.dat");
-        public static string web_white_word_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\white_word.dat");
-        public static string web_filter_image_FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\filter_image.dat");
-        public static string ProxyConfigFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\LocalProxy.ini");
-        public static string ProxyPacFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"www\proxy.pac");
+        public static string web_strict_word_FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\strict_word.dat");
+        public static string web_white_word_FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\white_word.dat");
+        public static string web_filter_image_FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\filter_image.dat");
+        public static string ProxyConfigFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\LocalProxy.ini");
+        public static string ProxyPacFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"www\proxy.pac");
         public static string TotalUrl = WebSite + "/total.html";
 
         public const string ServerURL = "shield-service.example";
@@ -269,16 +269,16 @@ namespace fendano
 
         public static void InitFilePath()
         {
-            wordFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\word.txt");
-            blackFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\black.txt");
-            whiteFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\white.txt");
-            black_imgFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\black_img.txt");
-            jsFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"www\js_inject\param.js");
-            jiese_tipsFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\jiese_tips.txt");
-            xiushen_tipsFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\xiu_shen_tips.txt");
-            black_tiebaFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\black_tieba.dat");
-            mainjs = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\js\main.js");
-            SetupFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Setup.ini");
+            wordFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\word.txt");
+            blackFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\black.txt");
+            whiteFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\white.txt");
+            black_imgFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\black_img.txt");
+            jsFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"www\js_inject\param.js");
+            jiese_tipsFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\jiese_tips.txt");
+            xiushen_tipsFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\xiu_shen_tips.txt");
+            black_tiebaFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\web_file\black_tieba.dat");
+            mainjs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"source\js\main.js");
+            SetupFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Setup.ini");
         }
 
         #region File

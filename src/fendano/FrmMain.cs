@@ -828,7 +828,7 @@ namespace fendano
                     Config.Dynamic_xiushen_tips_mode = false;
                     if (Config.KidsMode)
                     {
-                        if (Config.GetMode(fendano.Modes.jiese_SKCalendar))
+                        if (Config.GetMode(Modes.jiese_SKCalendar))
                         {
                             Config.Dynamic_dizigui_tips_mode = true;
                         }                        
@@ -843,7 +843,7 @@ namespace fendano
                     toolStripMenuItem4.Checked = false;
                     toolStripMenuItem5.Checked = true;
                     Config.Dynamic_dizigui_tips_mode = false;
-                    if (Config.GetMode(fendano.Modes.Auto_xiushen_tips_mode))
+                    if (Config.GetMode(Modes.Auto_xiushen_tips_mode))
                     {
                         Config.Dynamic_xiushen_tips_mode = true;
                     }                    
@@ -981,7 +981,7 @@ namespace fendano
             }
             bool isJieSeMode = Mode == SoftModes.戒色模式;
 
-            if (Config.GetMode(fendano.Modes.SKCalendar) || (isJieSeMode && jieseCalendar))
+            if (Config.GetMode(Modes.SKCalendar) || (isJieSeMode && jieseCalendar))
             {
                 toolsPanel.ShowSKCalendar();
             }
@@ -1033,7 +1033,7 @@ namespace fendano
         }
 
 
-        fendano.Form_Patrol fp;
+        Form_Patrol fp;
         /// <summary>
         /// The patrol form is created once, so AlertEvent gets only one handler. Later calls only
         /// restart it.
@@ -1061,7 +1061,7 @@ namespace fendano
             
             this.Invoke(new MethodInvoker(() => 
                 {
-                    fendano.Tools.FormAlert f = new FormAlert();
+                    FormAlert f = new FormAlert();
                     f.Show();
                 }));
         }

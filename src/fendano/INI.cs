@@ -31,7 +31,7 @@ namespace fendano
         public static long WriteIni(String section, String key, String value)
         {
             // Both short overloads use Setup.ini in the program's base directory.
-            return WriteIni(section, key, value, Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Setup.ini"));
+            return WriteIni(section, key, value, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Setup.ini"));
         }
 
         /// <summary> 
@@ -39,7 +39,7 @@ namespace fendano
         /// </summary> 
         public static string ReadIni(String section, String key)
         {
-            return ReadIni(section, key, Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Setup.ini"));
+            return ReadIni(section, key, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Setup.ini"));
         }
 
         /// <summary> 

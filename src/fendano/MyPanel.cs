@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using fendano.MyControl;
 
 namespace fendano
 {
@@ -15,7 +16,7 @@ namespace fendano
             // Only buttons placed directly in panel1 get the handler.
             foreach (Control control in panel1.Controls)
             {
-                fendano.MyControl.PanelButton pb = control as fendano.MyControl.PanelButton;
+                PanelButton pb = control as PanelButton;
                 if (pb != null)
                 {
                     pb.Click += button_Click;
@@ -27,7 +28,7 @@ namespace fendano
         {
             foreach (Control control in panel1.Controls)
             {
-                fendano.MyControl.PanelButton pb = control as fendano.MyControl.PanelButton;
+                PanelButton pb = control as PanelButton;
                 if (pb != null)
                 {
                     pb.Checked = false;
@@ -36,7 +37,7 @@ namespace fendano
             }
             // Every button was just cleared, so toggling leaves the clicked one checked and all
             // others unchecked.
-            fendano.MyControl.PanelButton pbSender = sender as fendano.MyControl.PanelButton;
+            PanelButton pbSender = sender as PanelButton;
             pbSender.Checked = !pbSender.Checked;
         } 
     }

@@ -30,11 +30,11 @@ namespace fendano
         private const string Not_AutoStart = "http://fendano_soft_set_not_auto_start.com";
         private const string ping_Proxy = "http://fendano_soft_ping.com";
 
-        private static ProxyGateway.IEProxy ie = new IEProxy();
+        private static IEProxy ie = new IEProxy();
 
         public static Status ProxyStatus { get; set; }
 
-        private static ProxyServer.Proxy proxy;
+        private static Proxy proxy;
 
         public static void Start()
         {
@@ -50,7 +50,7 @@ namespace fendano
             ProxyStatus = Status.Normal;
             if (proxy == null)
             {
-                proxy = new ProxyServer.Proxy();
+                proxy = new Proxy();
                 proxy.Start(8888);
                 ie.Port = proxy.Port;
                 INI.WriteIni("ProxyServer", "Port", ie.Port.ToString());
@@ -95,12 +95,12 @@ namespace fendano
                 ReadWordList();
                 ReadWhiteWordList();
                 ReadImageList();
-                Fiddler.CONFIG.JSContent = Config.ReadFile(Config.JSFileName);
+                CONFIG.JSContent = Config.ReadFile(Config.JSFileName);
 
                 //开启白名单列表
-                Fiddler.CONFIG.OnlyWhiteDomains = Config.GetMode(Modes.Only_White);
+                CONFIG.OnlyWhiteDomains = Config.GetMode(Modes.Only_White);
 
-                Fiddler.CONFIG.WordStrictMode = Config.GetMode(Modes.WordStrictMode);
+                CONFIG.WordStrictMode = Config.GetMode(Modes.WordStrictMode);
             }
             catch (Exception e)
             {
@@ -261,7 +261,7 @@ namespace fendano
                 CONFIG.words.AddRange(words_list);
                 // The filter is rebuilt from the whole list. Clear followed by AddRange replaces
                 // the old contents.
-                ProxyServer.BadWordsFilter.bad.Init(CONFIG.words.ToArray());
+                BadWordsFilter.bad.Init(CONFIG.words.ToArray());
 
             }
             catch (Exception)
@@ -313,7 +313,7 @@ namespace fendano
 
                 CONFIG.StrictWords.Clear();
                 CONFIG.StrictWords.AddRange(words_list);
-                ProxyServer.BadWordsFilter.strict.Init(CONFIG.StrictWords.ToArray());
+                BadWordsFilter.strict.Init(CONFIG.StrictWords.ToArray());
             }
             catch (Exception)
             {
@@ -348,7 +348,7 @@ namespace fendano
 
                 CONFIG.WhiteWords.Clear();
                 CONFIG.WhiteWords.AddRange(words_list);
-                ProxyServer.BadWordsFilter.white.Init(CONFIG.WhiteWords.ToArray());
+                BadWordsFilter.white.Init(CONFIG.WhiteWords.ToArray());
             }
             catch (Exception)
             {
@@ -389,10 +389,10 @@ namespace fendano
                 if (sb.Length > 0)
                     sb.Remove(sb.Length - 1, 1);
 
-                Fiddler.CONFIG.ImageList = sb.ToString();
+                CONFIG.ImageList = sb.ToString();
 
-                Fiddler.CONFIG.image_list.Clear();
-                Fiddler.CONFIG.image_list.AddRange(imagelist);
+                CONFIG.image_list.Clear();
+                CONFIG.image_list.AddRange(imagelist);
             }
             catch (Exception)
             {
