@@ -84,7 +84,7 @@ namespace fendano
             if (Config.KidsMode)
             {
                 戒色模式JToolStripMenuItem.Text = "儿童模式(&K)";
-                toolStripMenuItem4.Text = 戒色模式JToolStripMenuItem.Text;
+                tray戒色模式ToolStripMenuItem.Text = 戒色模式JToolStripMenuItem.Text;
                 if (Mode != SoftModes.戒色模式)
                 {
                     NormalMode();
@@ -104,7 +104,7 @@ namespace fendano
             else
             {
                 戒色模式JToolStripMenuItem.Text = "戒色模式(&J)";
-                toolStripMenuItem4.Text = 戒色模式JToolStripMenuItem.Text;
+                tray戒色模式ToolStripMenuItem.Text = 戒色模式JToolStripMenuItem.Text;
                 panelNavigate.Size = new Size(898, 47);
                 panelNavigate.BackgroundImage = null;
                 picTitle.Visible = true;
@@ -672,13 +672,13 @@ namespace fendano
             this.WindowState = FormWindowState.Minimized;
         }
 
-        private void pictureBox2_MouseEnter(object sender, EventArgs e)
+        private void picKidsMini_MouseEnter(object sender, EventArgs e)
         {
             PictureBox pic = sender as PictureBox;
             pic.Image = Properties.Resources.KidsMini2;
         }
 
-        private void pictureBox2_MouseLeave(object sender, EventArgs e)
+        private void picKidsMini_MouseLeave(object sender, EventArgs e)
         {
             PictureBox pic = sender as PictureBox;
             pic.Image = Properties.Resources.KidsMini;
@@ -798,7 +798,7 @@ namespace fendano
 
         /// <summary>
         /// Mode is stored first so ChangeModeSize and the tooltip see the new value. Both menu sets
-        /// are kept in step: contextMenuStrip2 items and tray items 3/4/5 each mark the same mode.
+        /// are kept in step: contextMenuStrip2's items and the tray's mode items mark the same mode.
         /// </summary>
         private void ChangeMode(SoftModes mode)
         {
@@ -809,9 +809,9 @@ namespace fendano
                     普通模式PToolStripMenuItem.Checked = true;
                     戒色模式JToolStripMenuItem.Checked = false;
                     修身模式BToolStripMenuItem.Checked = false;
-                    toolStripMenuItem3.Checked = true;
-                    toolStripMenuItem4.Checked = false;
-                    toolStripMenuItem5.Checked = false;
+                    tray普通模式ToolStripMenuItem.Checked = true;
+                    tray戒色模式ToolStripMenuItem.Checked = false;
+                    tray修身模式ToolStripMenuItem.Checked = false;
                     Config.Dynamic_xiushen_tips_mode = false;
                     Config.Dynamic_dizigui_tips_mode = false;
                     browserPanel.webBrowser1.Url = null;
@@ -822,9 +822,9 @@ namespace fendano
                     普通模式PToolStripMenuItem.Checked = false;
                     戒色模式JToolStripMenuItem.Checked = true;
                     修身模式BToolStripMenuItem.Checked = false;
-                    toolStripMenuItem3.Checked = false;
-                    toolStripMenuItem4.Checked = true;
-                    toolStripMenuItem5.Checked = false;
+                    tray普通模式ToolStripMenuItem.Checked = false;
+                    tray戒色模式ToolStripMenuItem.Checked = true;
+                    tray修身模式ToolStripMenuItem.Checked = false;
                     Config.Dynamic_xiushen_tips_mode = false;
                     if (Config.KidsMode)
                     {
@@ -839,9 +839,9 @@ namespace fendano
                     普通模式PToolStripMenuItem.Checked = false;
                     戒色模式JToolStripMenuItem.Checked = false;
                     修身模式BToolStripMenuItem.Checked = true;
-                    toolStripMenuItem3.Checked = false;
-                    toolStripMenuItem4.Checked = false;
-                    toolStripMenuItem5.Checked = true;
+                    tray普通模式ToolStripMenuItem.Checked = false;
+                    tray戒色模式ToolStripMenuItem.Checked = false;
+                    tray修身模式ToolStripMenuItem.Checked = true;
                     Config.Dynamic_dizigui_tips_mode = false;
                     if (Config.GetMode(Modes.Auto_xiushen_tips_mode))
                     {
@@ -1097,9 +1097,9 @@ namespace fendano
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
             this.清除IE缓存CToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.模式ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
+            this.tray普通模式ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tray戒色模式ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tray修身模式ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.btnPause = new System.Windows.Forms.ToolStripMenuItem();
             this.软件设置SToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.软件官网WToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1120,7 +1120,7 @@ namespace fendano
             this.webBrowser1 = new System.Windows.Forms.WebBrowser();
             this.panelNavigate = new System.Windows.Forms.Panel();
             this.panelKidsButton = new System.Windows.Forms.Panel();
-            this.pictureBox2 = new System.Windows.Forms.PictureBox();
+            this.picKidsMini = new System.Windows.Forms.PictureBox();
             this.picKidsClose = new System.Windows.Forms.PictureBox();
             this.picTitle = new System.Windows.Forms.PictureBox();
             this.panel2 = new System.Windows.Forms.Panel();
@@ -1138,7 +1138,7 @@ namespace fendano
             ((System.ComponentModel.ISupportInitialize)(this.picHome)).BeginInit();
             this.panelNavigate.SuspendLayout();
             this.panelKidsButton.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picKidsMini)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picKidsClose)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picTitle)).BeginInit();
             this.panel2.SuspendLayout();
@@ -1208,33 +1208,33 @@ namespace fendano
             // 模式ToolStripMenuItem
             // 
             this.模式ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem3,
-            this.toolStripMenuItem4,
-            this.toolStripMenuItem5});
+            this.tray普通模式ToolStripMenuItem,
+            this.tray戒色模式ToolStripMenuItem,
+            this.tray修身模式ToolStripMenuItem});
             this.模式ToolStripMenuItem.Name = "模式ToolStripMenuItem";
             this.模式ToolStripMenuItem.Size = new System.Drawing.Size(166, 22);
             this.模式ToolStripMenuItem.Text = "模式";
             // 
-            // toolStripMenuItem3
+            // tray普通模式ToolStripMenuItem
             // 
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new System.Drawing.Size(140, 22);
-            this.toolStripMenuItem3.Text = "普通模式(&P)";
-            this.toolStripMenuItem3.Click += new System.EventHandler(this.普通模式PToolStripMenuItem_Click);
+            this.tray普通模式ToolStripMenuItem.Name = "tray普通模式ToolStripMenuItem";
+            this.tray普通模式ToolStripMenuItem.Size = new System.Drawing.Size(140, 22);
+            this.tray普通模式ToolStripMenuItem.Text = "普通模式(&P)";
+            this.tray普通模式ToolStripMenuItem.Click += new System.EventHandler(this.普通模式PToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem4
+            // tray戒色模式ToolStripMenuItem
             // 
-            this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-            this.toolStripMenuItem4.Size = new System.Drawing.Size(140, 22);
-            this.toolStripMenuItem4.Text = "戒色模式(&J)";
-            this.toolStripMenuItem4.Click += new System.EventHandler(this.戒色模式JToolStripMenuItem_Click);
+            this.tray戒色模式ToolStripMenuItem.Name = "tray戒色模式ToolStripMenuItem";
+            this.tray戒色模式ToolStripMenuItem.Size = new System.Drawing.Size(140, 22);
+            this.tray戒色模式ToolStripMenuItem.Text = "戒色模式(&J)";
+            this.tray戒色模式ToolStripMenuItem.Click += new System.EventHandler(this.戒色模式JToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem5
+            // tray修身模式ToolStripMenuItem
             // 
-            this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-            this.toolStripMenuItem5.Size = new System.Drawing.Size(140, 22);
-            this.toolStripMenuItem5.Text = "修身模式(&B)";
-            this.toolStripMenuItem5.Click += new System.EventHandler(this.修身模式BToolStripMenuItem_Click);
+            this.tray修身模式ToolStripMenuItem.Name = "tray修身模式ToolStripMenuItem";
+            this.tray修身模式ToolStripMenuItem.Size = new System.Drawing.Size(140, 22);
+            this.tray修身模式ToolStripMenuItem.Text = "修身模式(&B)";
+            this.tray修身模式ToolStripMenuItem.Click += new System.EventHandler(this.修身模式BToolStripMenuItem_Click);
             // 
             // btnPause
             // 
@@ -1423,7 +1423,7 @@ namespace fendano
             // panelKidsButton
             // 
             this.panelKidsButton.BackgroundImage = global::fendano.Properties.Resources.KidsBg;
-            this.panelKidsButton.Controls.Add(this.pictureBox2);
+            this.panelKidsButton.Controls.Add(this.picKidsMini);
             this.panelKidsButton.Controls.Add(this.picKidsClose);
             this.panelKidsButton.Location = new System.Drawing.Point(653, 4);
             this.panelKidsButton.Name = "panelKidsButton";
@@ -1431,20 +1431,20 @@ namespace fendano
             this.panelKidsButton.TabIndex = 19;
             this.panelKidsButton.Visible = false;
             // 
-            // pictureBox2
+            // picKidsMini
             // 
-            this.pictureBox2.BackColor = System.Drawing.Color.Transparent;
-            this.pictureBox2.Image = global::fendano.Properties.Resources.KidsMini;
-            this.pictureBox2.Location = new System.Drawing.Point(9, 7);
-            this.pictureBox2.Name = "pictureBox2";
-            this.pictureBox2.Size = new System.Drawing.Size(19, 14);
-            this.pictureBox2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.pictureBox2.TabIndex = 16;
-            this.pictureBox2.TabStop = false;
-            this.toolTip1.SetToolTip(this.pictureBox2, "最小化");
-            this.pictureBox2.Click += new System.EventHandler(this.picMini_Click);
-            this.pictureBox2.MouseEnter += new System.EventHandler(this.pictureBox2_MouseEnter);
-            this.pictureBox2.MouseLeave += new System.EventHandler(this.pictureBox2_MouseLeave);
+            this.picKidsMini.BackColor = System.Drawing.Color.Transparent;
+            this.picKidsMini.Image = global::fendano.Properties.Resources.KidsMini;
+            this.picKidsMini.Location = new System.Drawing.Point(9, 7);
+            this.picKidsMini.Name = "picKidsMini";
+            this.picKidsMini.Size = new System.Drawing.Size(19, 14);
+            this.picKidsMini.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.picKidsMini.TabIndex = 16;
+            this.picKidsMini.TabStop = false;
+            this.toolTip1.SetToolTip(this.picKidsMini, "最小化");
+            this.picKidsMini.Click += new System.EventHandler(this.picMini_Click);
+            this.picKidsMini.MouseEnter += new System.EventHandler(this.picKidsMini_MouseEnter);
+            this.picKidsMini.MouseLeave += new System.EventHandler(this.picKidsMini_MouseLeave);
             // 
             // picKidsClose
             // 
@@ -1549,7 +1549,7 @@ namespace fendano
             this.panelNavigate.PerformLayout();
             this.panelKidsButton.ResumeLayout(false);
             this.panelKidsButton.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picKidsMini)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picKidsClose)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picTitle)).EndInit();
             this.panel2.ResumeLayout(false);
@@ -1589,13 +1589,13 @@ namespace fendano
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Panel panelMain;
         private System.Windows.Forms.ToolStripMenuItem 模式ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5;
+        private System.Windows.Forms.ToolStripMenuItem tray普通模式ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tray戒色模式ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tray修身模式ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 清除IE缓存CToolStripMenuItem;
         private System.Windows.Forms.PictureBox picTitle;
         private System.Windows.Forms.Panel panelKidsButton;
-        private System.Windows.Forms.PictureBox pictureBox2;
+        private System.Windows.Forms.PictureBox picKidsMini;
         private System.Windows.Forms.PictureBox picKidsClose;
     }
 }

@@ -21,13 +21,13 @@ namespace fendano.Tests
                 TestEnv.Click(TestEnv.Field<ToolStripMenuItem>(frm, "戒色模式JToolStripMenuItem"));
                 Assert.Equal("1", INI.ReadIni("Option", "child_mode", Config.ProxyConfigFileName));
                 Assert.Contains("fendano_data.jiese_tips_mode='on';", Config.js);
-                Assert.True(TestEnv.Field<ToolStripMenuItem>(frm, "toolStripMenuItem4").Checked);
+                Assert.True(TestEnv.Field<ToolStripMenuItem>(frm, "tray戒色模式ToolStripMenuItem").Checked);
 
-                TestEnv.Click(TestEnv.Field<ToolStripMenuItem>(frm, "toolStripMenuItem5"));
+                TestEnv.Click(TestEnv.Field<ToolStripMenuItem>(frm, "tray修身模式ToolStripMenuItem"));
                 Assert.Equal("0", INI.ReadIni("Option", "child_mode", Config.ProxyConfigFileName));
                 Assert.Contains("fendano_data.jiese_tips_mode='on';", Config.js);
                 Assert.True(TestEnv.Field<ToolStripMenuItem>(frm, "修身模式BToolStripMenuItem").Checked);
-                Assert.False(TestEnv.Field<ToolStripMenuItem>(frm, "toolStripMenuItem4").Checked);
+                Assert.False(TestEnv.Field<ToolStripMenuItem>(frm, "tray戒色模式ToolStripMenuItem").Checked);
 
                 TestEnv.Click(TestEnv.Field<ToolStripMenuItem>(frm, "普通模式PToolStripMenuItem"));
                 Assert.Equal("0", INI.ReadIni("Option", "child_mode", Config.ProxyConfigFileName));
