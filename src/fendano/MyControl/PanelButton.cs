@@ -9,7 +9,7 @@ namespace fendano.MyControl
     /// Button drawn through Util_GDI.DrawRoundButton. Checked uses the same style as hover, so a
     /// checked button looks hot whether or not the pointer is over it.
     /// </summary>
-    public class PanelButton : System.Windows.Forms.Button
+    public class PanelButton : Button
     {
         private bool mouseover = false;
         public bool Checked { get; set; }

@@ -203,7 +203,7 @@ namespace fendano.MyControl
         /// <param name="pen">画笔Pen</param>  
         /// <param name="rect">圆角矩形范围</param>  
         /// <param name="cornerRadius">角的半径</param>  
-        public static void DrawRoundRectangle(System.Drawing.Graphics g, System.Drawing.Pen pen, Rectangle rect, int cornerRadius)
+        public static void DrawRoundRectangle(Graphics g, Pen pen, Rectangle rect, int cornerRadius)
         {
             // Disposes the path as soon as it has been stroked.
             using (GraphicsPath roundRect = CreateRoundedRectanglePath(rect, cornerRadius))
